@@ -1,0 +1,11 @@
+using System.Linq;
+
+namespace InfoLib.ConfigStorage
+{
+    /// <summary>
+    /// Empty generic class.
+    /// </summary>
+    class Enumerable<T>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace InfoLib.ConfigStorage
+{
+    public interface IDescription
+    {
+        string GetDescription();
+    }
+}

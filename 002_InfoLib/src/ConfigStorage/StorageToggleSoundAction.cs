@@ -1,0 +1,34 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using InfoLib.Extensions;
+
+namespace InfoLib.ConfigStorage
+{
+    /// <summary>
+    /// Action that switches sound; it carries no data beyond its id and type.
+    /// </summary>
+    public class StorageToggleSoundAction : StorageAction
+    {
+        public StorageToggleSoundAction(IGuid guidConvertible, Guid id)
+            : base(guidConvertible, id, ActionType.ToggleSound)
+        {
+        }
+
+        public override string GetDescription()
+        {
+            return "Переключить звук";
+        }
+
+        public override XElement GetX()
+        {
+            // Single throws if ActionTypeTokens has no entry, or more than one, for this action
+            // type.
+            return new XElement(
+        		"action",
+				new XAttribute("id", GuidConverter.ToString(Id)),
+				new XAttribute("type", StorageParser.ActionTypeTokens.Single(x => x.Key == ActionType).Value)
+        	);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace InfoLib.ModBus
+{
+    public interface IModBusEstimated
+    {
+        /// <summary>
+        /// Expected response length in bytes.
+        /// </summary>
+        int EstimatedResponseLength { get; }
+    }
+}

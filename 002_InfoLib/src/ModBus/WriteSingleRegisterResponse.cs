@@ -1,0 +1,7 @@
+namespace InfoLib.ModBus
+{
+    public class WriteSingleRegisterResponse : WriteSingleRegisterBase
+    {
+        public WriteSingleRegisterResponse(ushort regAddress, ushort regValue) : base(regAddress, regValue) { }
+    }
+}
