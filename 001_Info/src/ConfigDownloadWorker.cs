@@ -330,7 +330,7 @@ namespace Info
              *     Если считывание конфигурации возможно без выделения 
              *     на "чанки", то эмулируем чанковое считывание.
              */
-            int chunkSize = Info.Properties.ModBus.Default.ChunkSize;
+            int chunkSize = InfoLib.Properties.ModBus.Default.ChunkSize;
 
             // The payload is split into chunks of the configured size, with the last chunk holding
             // the rest. For example, 1000 bytes with a chunk size of 256 give 4 chunks: 256, 256,

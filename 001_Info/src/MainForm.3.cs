@@ -8,6 +8,7 @@ namespace Info
     using System.Windows.Forms;
     using InfoLib;
     using InfoLib.ConfigStorage;
+    using InfoLib.Extensions;
     using InfoLib.ModBus;
 
     public partial class MainForm : Form

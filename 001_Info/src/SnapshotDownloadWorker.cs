@@ -241,7 +241,7 @@ namespace Info
                 return;
             }
 
-            int maxChunkSize = Info.Properties.ModBus.Default.ChunkSize;
+            int maxChunkSize = InfoLib.Properties.ModBus.Default.ChunkSize;
             List<Byte[]> chunks = new List<byte[]>();
             // A flash size of 0 or less skips the loop and returns an empty snapshot.
             while (flashAddress < flashSize)

@@ -291,6 +291,11 @@ namespace InfoLib.ConfigStorage
             return result;
         }
 
+        int IBinary<Storage>.GetBinarySize()
+        {
+            return ((IBinary<Storage>)this).GetBinary().Length;
+        }
+
         public StorageActivation Activation { get; set; }
 
         public StorageConnection Connection { get; set; }

@@ -10,6 +10,7 @@ namespace InfoLib.ConfigStorage
     public enum StorageActivationType
     {
         Power = 0,
-        External
+        External,
+        Unknown
     }
 }

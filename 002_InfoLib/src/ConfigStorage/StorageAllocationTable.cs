@@ -1,5 +1,4 @@
 using InfoLib.ConfigStorage;
-using InfoLib.FlashReader;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -20,6 +20,11 @@ namespace InfoLib.ConfigStorage
             return "Переключить звук";
         }
 
+        public override ushort[] GetParameters()
+        {
+            return new ushort[ParamsCount];
+        }
+
         public override XElement GetX()
         {
             // Single throws if ActionTypeTokens has no entry, or more than one, for this action
@@ -29,6 +34,13 @@ namespace InfoLib.ConfigStorage
 				new XAttribute("id", GuidConverter.ToString(Id)),
 				new XAttribute("type", StorageParser.ActionTypeTokens.Single(x => x.Key == ActionType).Value)
         	);
+        }
+
+        public override object Clone()
+        {
+            StorageToggleSoundAction action = new StorageToggleSoundAction(GuidConverter, Id);
+            action.SetNumber(Number);
+            return action;
         }
     }
 }
