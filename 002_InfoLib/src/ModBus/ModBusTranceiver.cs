@@ -74,7 +74,6 @@ namespace InfoLib.ModBus
                     Parity = parity,
                     StopBits = stopBits,
                     Handshake = Handshake.None,
-                    DiscardNull = false,
                     ReadBufferSize = 4096,
                     WriteBufferSize = 4096
                 }; 
@@ -96,7 +95,6 @@ namespace InfoLib.ModBus
                 Port.Parity = parity;
                 Port.StopBits = stopBits;
                 Port.Handshake = Handshake.None;
-                Port.DiscardNull = false;
                 Port.ReadBufferSize = 4096;
                 Port.WriteBufferSize = 4096;
 
