@@ -112,7 +112,7 @@ namespace Info
 				comboBoxActionType.SelectedIndex = Array.IndexOf(StorageAction.ActivationTypesTitles.Select(x => x.Key).ToArray(), type);
 
 				#region любая операция с изображениями
-				// Types 2 to 6 carry no settings, so all three panels are hidden for them.
+				// Types 2 to 6 and 9 to 11 carry no settings, so all three panels are hidden for them.
 				if (type == ActionType.ShowImage) // ShowImage (1)
 				{
 					#region влючаем все поля #1
@@ -150,7 +150,7 @@ namespace Info
 					#endregion
 				}
 				#endregion
-				else if (type == ActionType.BlackoutOn || type == ActionType.BlackoutOff || type == ActionType.StopAll || type == ActionType.StopPreceding || type == ActionType.StopFollowing) // BlackoutOn, BlackoutOff, StopAll, StopPreceding, StopFollowing (2, 3, 4, 5, 6)
+				else if (type == ActionType.HideImage || type == ActionType.RotateImageLeft || type == ActionType.RotateImageRight || type == ActionType.RotateImageUp || type == ActionType.RotateImageDown || type == ActionType.EnableSound || type == ActionType.DisableSound || type == ActionType.ToggleSound) // HideImage, RotateImageLeft, RotateImageRight, RotateImageUp, RotateImageDown, EnableSound, DisableSound, ToggleSound (2, 3, 4, 5, 6, 9, 10, 11)
 				{
 					this.SwitchPanel(imagePanel, false);
 					this.SwitchPanel(delayPanel, false);
@@ -168,7 +168,7 @@ namespace Info
 					numericUpDownDuration.Value = ((StorageDelayAction)Action).Duration;
 				}
 				#endregion
-				else if (type == ActionType.GotoAction) // GotoAction (8)
+				else if (type == ActionType.Goto) // Goto (8)
 				{
 					this.SwitchPanel(imagePanel, false);
 					this.SwitchPanel(delayPanel, false);
@@ -185,7 +185,7 @@ namespace Info
 					}
 					else // В сценарии есть команды
 					{
-						UiHelper.FillActionView(dataGridViewActions, Storage.ActiveScenario?.GetActions(), Storage.ActiveAction);
+						UiHelper.FillActionView(dataGridViewActions, Storage.ActiveScenario?.GetActions(), targetAction);
 					}
 
 					numericUpDownRepeats.Value = storageGotoAction.Repeats;
@@ -237,7 +237,7 @@ namespace Info
 
 					buttonSave.Enabled = true;
 				}
-				else if (type == ActionType.GotoAction) // GotoAction (8)
+				else if (type == ActionType.Goto) // Goto (8)
 				{
 					var actions = Scenario.GetActions()?.ToArray() ?? new InfoLib.ConfigStorage.StorageAction[0];
 
@@ -282,6 +282,83 @@ namespace Info
 
 				buttonSave.Enabled = true;
 			}
+		}
+
+		/// <summary>
+		/// Builds ActionResult from the chosen type and its panel. An edited command keeps its Id
+		/// and Number; a new one gets a fresh Id and is added to the scenario's Actions.
+		/// </summary>
+		private void ButtonOK_Click(object sender, EventArgs e)
+		{
+			var guidConverter = ninjectKernel.Get<IGuid>();
+			var id = Action?.Id ?? Guid.NewGuid();
+			var type = StorageAction.ActivationTypesTitles.Skip(comboBoxActionType.SelectedIndex).First().Key;
+
+			StorageAction result;
+			switch (type)
+			{
+				case ActionType.ShowImage:
+					var imageId = (Guid)dataGridViewImages.CurrentRow.Cells["ImageId"].Value;
+					var mask = StorageAction.ImageMaskTitles.Skip(comboBoxImageMask.SelectedIndex).First().Key;
+					result = new StorageShowImageAction(guidConverter, id, Storage.GetImageById(imageId), mask);
+					break;
+				case ActionType.Delay:
+					result = new StorageDelayAction(guidConverter, id, (int)numericUpDownDuration.Value);
+					break;
+				case ActionType.Goto:
+					var targetRow = dataGridViewActions.CurrentRow;
+					if (targetRow == null) // Нет команды для перехода
+					{
+						using (var form = new FormDialog("Переход на команду", "Нет команды для перехода", "OK"))
+						{
+							form.ShowDialog();
+						}
+						return;
+					}
+					var targetAction = Scenario.GetActionById((Guid)targetRow.Cells["ActionId"].Value);
+					result = new StorageGotoAction(guidConverter, id, targetAction, (int)numericUpDownRepeats.Value);
+					break;
+				case ActionType.HideImage:
+					result = new StorageHideImageAction(guidConverter, id);
+					break;
+				case ActionType.RotateImageLeft:
+					result = new StorageRotateImageLeftAction(guidConverter, id);
+					break;
+				case ActionType.RotateImageRight:
+					result = new StorageRotateImageRightAction(guidConverter, id);
+					break;
+				case ActionType.RotateImageUp:
+					result = new StorageRotateImageUpAction(guidConverter, id);
+					break;
+				case ActionType.RotateImageDown:
+					result = new StorageRotateImageDownAction(guidConverter, id);
+					break;
+				case ActionType.EnableSound:
+					result = new StorageEnableSoundAction(guidConverter, id);
+					break;
+				case ActionType.DisableSound:
+					result = new StorageDisableSoundAction(guidConverter, id);
+					break;
+				case ActionType.ToggleSound:
+					result = new StorageToggleSoundAction(guidConverter, id);
+					break;
+				default:
+					throw new NotSupportedException();
+			}
+
+			if (Action != null) // Редактируемая команда
+			{
+				result.SetNumber(Action.Number);
+			}
+			else // Новая команда
+			{
+				Scenario.Actions.Add(result);
+			}
+
+			ActionResult = result;
+
+			this.DialogResult = DialogResult.OK;
+			this.Close();
 		}
 		#endregion
 

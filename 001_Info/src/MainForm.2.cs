@@ -299,18 +299,18 @@ namespace Info
 				// a case is added for it.
 				switch (action.ActionType)
 				{
-					case ActionType.BlinkOff:
-					case ActionType.BlinkOn:
-					case ActionType.BlinkOnMinRGB:
+					case ActionType.ShowImage:
+					case ActionType.HideImage:
+					case ActionType.RotateImageLeft:
+					case ActionType.RotateImageRight:
+					case ActionType.RotateImageUp:
+					case ActionType.RotateImageDown:
 					case ActionType.Delay:
-					case ActionType.FadeIn:
-					case ActionType.FadeInPlus:
-					case ActionType.FadeOut:
-					case ActionType.FadeOutPlus:
 					case ActionType.Goto:
-					case ActionType.Pixel:
-					case ActionType.Repeat:
-					case ActionType.RepeatTime:
+					case ActionType.EnableSound:
+					case ActionType.DisableSound:
+					case ActionType.ToggleSound:
+					case ActionType.DrawPoint:
 						action.SetNumber(actionNumber);
 						UiHelper.UpdateActionRow(actionRow, action);
 						break;
@@ -370,10 +370,6 @@ namespace Info
 					dataGridViewActions.Rows.Clear();
 
 					dataGridViewActions.RowCount = Storage.ActiveScenario?.Actions?.Count() ?? 0;
-					// The scroll position is reset because the old first displayed cell may no
-					// longer exist.
-					dataGridViewActions.FirstDisplayedCell = null;
-
 					dataGridViewActions.ResumeLayout();
 
 					// The active action is cleared because the removed one can no longer be

@@ -336,9 +336,9 @@ namespace Info
             KeyValuePair<StorageActivationType, string> keyValuePair = UserInterfaceTokens.ActivationTypesTitles.First<KeyValuePair<StorageActivationType, string>>((Func<KeyValuePair<StorageActivationType, string>, bool>)(x => x.Value == comboboxText));
             this.ComboBoxActivationScenario.SuspendLayout();
             this.ComboBoxActivationScenario.Items.Clear();
-            // The scenario choice is enabled only for clock activation and only when scenarios
+            // The scenario choice is enabled only for power activation and only when scenarios
             // exist. Other modes leave it empty and disabled.
-            this.ComboBoxActivationScenario.Enabled = keyValuePair.Key == StorageActivationType.ByClock && this.Storage.Scenarios.Count != 0;
+            this.ComboBoxActivationScenario.Enabled = keyValuePair.Key == StorageActivationType.Power && this.Storage.Scenarios.Count != 0;
             if (this.ComboBoxActivationScenario.Enabled)
                 this.ComboBoxActivationScenario.Items.AddRange((object[])this.Storage.GetScenarios().Where<StorageScenario>((Func<StorageScenario, bool>)(x => x.Mode)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).Select<int, string>((Func<int, string>)(x => x.ToString())).ToArray<string>());
             this.ComboBoxActivationScenario.ResumeLayout();

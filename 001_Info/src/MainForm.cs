@@ -251,6 +251,8 @@ namespace Info
             comboBoxDeviceStopBits.SelectedIndex = Array.IndexOf(UserInterfaceTokens.StopBitsTitles.Select(x => x.Key).ToArray(),
                 connectionStopBits);
 
+            numericUpDownDeviceSlaveAddress.Value = storage.Connection.SlaveAddress;
+
             dataGridViewImages.SuspendLayout();
             // Virtual mode means rows hold no data of their own; setting RowCount only decides how
             // many rows the grid asks the cell-value handlers for.
