@@ -765,12 +765,9 @@ namespace Info
 				// dialog closes, and progress events update it meanwhile.
 				ScanWorker.RunWorkerAsync(new ModBusScanWorkerRunArg { PortName = PortName });
 
-				// The scan reuses one FormExchange, but the read builds a new one for its own
-				// worker.
-				if (FormExchange == null)
-				{
-					FormExchange = new FormExchange(ScanWorker, "Поиск устройства в линии");
-				}
+				// The scan builds a new FormExchange for its own worker, as the read does, so that
+				// its Cancel stops the scan.
+				FormExchange = new FormExchange(ScanWorker, "Поиск устройства в линии");
 
 				FormExchange.ClearProgress();
 				FormExchange.ShowDialog();

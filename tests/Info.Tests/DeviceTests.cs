@@ -1,0 +1,178 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Threading.Tasks;
+using InfoLib.ConfigStorage;
+using InfoLib.ModBus;
+using Ninject;
+using Xunit;
+
+namespace Info.Tests
+{
+    /// <summary>
+    /// The device jobs through the program's own workers, over the virtual serial line to the
+    /// board stand-in.
+    /// </summary>
+    public class DeviceTests : IClassFixture<BoardStandIn>
+    {
+        private readonly IKernel kernel = new StandardKernel(new StorageConfigModule());
+
+        // Two images and two scenarios: external activation keeps every scenario and the images
+        // they show.
+        private Storage CreateStorage()
+        {
+            var storage = LibrarySample.Create(kernel);
+            storage.Activation = new StorageExternalActivation();
+            return storage;
+        }
+
+        // Runs the worker to completion as the main window does, without blocking the test thread.
+        private static async Task<object> RunAsync(BackgroundWorker worker, object argument)
+        {
+            var completed = new TaskCompletionSource<RunWorkerCompletedEventArgs>();
+            worker.RunWorkerCompleted += (s, e) => completed.TrySetResult(e);
+            worker.RunWorkerAsync(argument);
+
+            Assert.Same(completed.Task, await Task.WhenAny(completed.Task, Task.Delay(TimeSpan.FromMinutes(1))));
+            Assert.Null(completed.Task.Result.Error);
+            return completed.Task.Result.Result;
+        }
+
+        private static async Task<ConfigUploadWorker.Result> UploadAsync(string portName, ModBusSettings settings, Storage storage)
+        {
+            return (ConfigUploadWorker.Result)await RunAsync(new ConfigUploadWorker(),
+                new ConfigUploadWorker.RunArg { PortName = portName, Settings = settings, Storage = storage });
+        }
+
+        private static async Task<ConfigDownloadWorker.Result> DownloadAsync(string portName, ModBusSettings settings)
+        {
+            return (ConfigDownloadWorker.Result)await RunAsync(new ConfigDownloadWorker(),
+                new ConfigDownloadWorker.RunArg { PortName = portName, Settings = settings });
+        }
+
+        private static async Task<SnapshotDownloadWorker.Result> SnapshotAsync(string portName, ModBusSettings settings)
+        {
+            return (SnapshotDownloadWorker.Result)await RunAsync(new SnapshotDownloadWorker(),
+                new SnapshotDownloadWorker.RunArg { PortName = portName, Settings = settings });
+        }
+
+        [Fact]
+        public async Task WrittenConfigurationReadsBack()
+        {
+            var storage = CreateStorage();
+
+            var upload = await UploadAsync(BoardStandIn.PortName, BoardStandIn.Settings, storage);
+            Assert.False(upload.Error, string.Join(" ", upload.Messages ?? new string[0]));
+
+            var download = await DownloadAsync(BoardStandIn.PortName, BoardStandIn.Settings);
+            Assert.False(download.Error, string.Join(" ", download.Messages ?? new string[0]));
+            Assert.Equal(upload.Snapshot, download.Preamble.Concat(download.Content).Concat(download.CRC));
+            Assert.Equal(new[] { 2, 2 }, new[] { download.Storage.Images.Count, download.Storage.Scenarios.Count });
+            LibrarySample.AssertSame(((IReduced<Storage>)storage).Reduce(), download.Storage, ids: false);
+        }
+
+        [Fact]
+        public async Task MemoryImageHoldsWhatWasWritten()
+        {
+            var upload = await UploadAsync(BoardStandIn.PortName, BoardStandIn.Settings, CreateStorage());
+            Assert.False(upload.Error);
+
+            var snapshot = await SnapshotAsync(BoardStandIn.PortName, BoardStandIn.Settings);
+            Assert.False(snapshot.Error, string.Join(" ", snapshot.Messages ?? new string[0]));
+            Assert.Equal(upload.Snapshot.Concat(Enumerable.Repeat((byte)0xFF, BoardStandIn.MemorySize - upload.Snapshot.Length)), snapshot.Snapshot);
+        }
+
+        [Fact]
+        public async Task SearchFindsTheBoardAtItsOwnSettings()
+        {
+            var found = await RunAsync(new ScanWorker(), new ModBusScanWorkerRunArg { PortName = BoardStandIn.PortName });
+
+            Assert.Equal(BoardStandIn.Settings.ToString(), Assert.IsType<ModBusSettings>(found).ToString());
+        }
+
+        [Fact]
+        public async Task LaunchedScenarioIsInThePrimaryRegisters()
+        {
+            var tranceiver = new ModBusTranceiver(128);
+            Assert.True(tranceiver.Prepare(BoardStandIn.PortName, BoardStandIn.Settings).Item1);
+            try
+            {
+                Assert.True((await Storage.LaunchScenarioAsync(tranceiver, 2)).Item1);
+
+                var registers = await Storage.ReadPrimaryRegisters(tranceiver);
+                Assert.True(registers.Item1);
+                Assert.Equal(2, registers.Item3[1]);
+            }
+            finally
+            {
+                tranceiver.Close();
+            }
+        }
+
+        [Fact]
+        public async Task SavedConfigurationOpens()
+        {
+            var storage = LibrarySample.Create(kernel);
+            string fileName = Path.GetTempFileName();
+            try
+            {
+                storage.ToXDocument().XDocument.Save(fileName);
+
+                var opened = await RunAsync(new ConfigOpenWorker(), new ConfigOpenWorker.OpenWorkerRunArg { FileName = fileName });
+
+                LibrarySample.AssertSame(storage, Assert.IsType<Storage>(opened), ids: true);
+            }
+            finally
+            {
+                File.Delete(fileName);
+            }
+        }
+
+        [Fact]
+        public async Task PortThatCannotBeOpenedIsReported()
+        {
+            const string missing = "/dev/ttyUSB_missing";
+            var settings = BoardStandIn.Settings;
+
+            var upload = await UploadAsync(missing, settings, CreateStorage());
+            var download = await DownloadAsync(missing, settings);
+            var snapshot = await SnapshotAsync(missing, settings);
+
+            Assert.All(new[] { upload.Messages, download.Messages, snapshot.Messages },
+                messages => Assert.Contains("Невозможно настроить последовательный порт", messages));
+            Assert.True(upload.Error && download.Error && snapshot.Error);
+        }
+
+        [Fact]
+        public async Task BoardThatDoesNotAnswerIsReported()
+        {
+            // Another address on the same line: the stand-in keeps silent, as a board would.
+            var settings = BoardStandIn.Settings;
+            settings.SlaveAddress = 9;
+
+            var upload = await UploadAsync(BoardStandIn.PortName, settings, CreateStorage());
+            var download = await DownloadAsync(BoardStandIn.PortName, settings);
+            var snapshot = await SnapshotAsync(BoardStandIn.PortName, settings);
+
+            Assert.All(new[] { upload.Messages, download.Messages },
+                messages => Assert.Contains("Невозможно войти в сервисный режим", messages));
+            Assert.True(upload.Error && download.Error && snapshot.Error);
+            Assert.Null(snapshot.Snapshot);
+        }
+
+        [Fact]
+        public async Task ConfigurationThatFailsItsCheckIsNotWritten()
+        {
+            var storage = CreateStorage();
+            storage.Scenarios.Clear();
+
+            var upload = await UploadAsync(BoardStandIn.PortName, BoardStandIn.Settings, storage);
+
+            Assert.True(upload.Error);
+            Assert.Contains("Конфигурация не содержит ни одного сценария", upload.Messages);
+            Assert.Null(upload.Snapshot);
+        }
+    }
+}
