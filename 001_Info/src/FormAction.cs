@@ -349,6 +349,9 @@ namespace Info
 			if (Action != null) // Редактируемая команда
 			{
 				result.SetNumber(Action.Number);
+				// The gotos that jumped to the edited action jump to its replacement.
+				foreach (var gotoAction in Scenario.Actions.OfType<StorageGotoAction>().Where(x => x.TargetAction == Action))
+					gotoAction.SetTargetAction(result);
 			}
 			else // Новая команда
 			{

@@ -180,6 +180,7 @@ namespace Info
             Storage.SetActiveScenario(storageScenario, false);
             // The first action becomes active, or none if the scenario has no actions.
             this.Storage.SetActiveAction(storageScenario.Actions.FirstOrDefault<StorageAction>(), false);
+            this.UpdateActionButtonStates(this.Storage);
         }
 
         private void DataGridViewImages_CurrentCellChanged(object sender, EventArgs e)

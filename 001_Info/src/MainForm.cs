@@ -41,7 +41,7 @@ namespace Info
         private List<ImageItem> ImageItems = new List<ImageItem>();
         FormExchange FormExchange;
 
-        private StorageActivationDelegate GetActivationHandler = GetActivation;
+        private StorageActivationDelegate GetActivationHandler => GetActivation;
         private StorageConnectionDelegate GetConnectionHandler = GetConnection;
 
         /// <summary>
@@ -77,16 +77,14 @@ namespace Info
 
         private void UpdateActionButtonStates(Storage storage)
         {
-            // With no active scenario the action buttons keep whatever state they had.
+            // With no active scenario every action button is disabled.
             var scenario = storage.ActiveScenario;
-            if (scenario == null)
-                return;
 
-            var count = scenario.Actions.Count;
+            var count = scenario?.Actions.Count ?? 0;
             var isEmpty = count == 0;
             var isFull = count >= DeviceSettings.DeviceImageCount;
 
-            buttonCreateAction.Enabled = !isFull;
+            buttonCreateAction.Enabled = scenario != null && !isFull;
             buttonEditAction.Enabled = !isEmpty;
             buttonMoveActionUp.Enabled = !isEmpty;
             buttonMoveActionDown.Enabled = !isEmpty;
@@ -98,7 +96,7 @@ namespace Info
         /// ActivationTypesTitles in their enumeration order, and Skip(...).First() throws when the
         /// index is past the end.
         /// </summary>
-        private static StorageActivation GetActivation(int modeIndex, int scenarioIndex)
+        private StorageActivation GetActivation(int modeIndex, int scenarioIndex)
         {
             var activationType = UserInterfaceTokens.ActivationTypesTitles.Skip(modeIndex).First().Key;
             switch (activationType)
@@ -108,9 +106,9 @@ namespace Info
                     // an activation.
                     if (scenarioIndex < 0)
                         return null;
-                    // Scenario numbers start at 1, so combo index 0 becomes scenario 1 and index 2
-                    // becomes scenario 3.
-                    return new StoragePowerActivation(1 + scenarioIndex);
+                    // The scenario combo box lists scenario numbers, so the item at the index is
+                    // the number.
+                    return new StoragePowerActivation(Convert.ToInt32(ComboBoxActivationScenario.Items[scenarioIndex]));
                 case StorageActivationType.External:
                     return new StorageExternalActivation();
                 default:

@@ -158,6 +158,10 @@ namespace Info.Tests
         public void SavedConfigurationOpensUnchanged()
         {
             var storage = LibrarySample.Create(kernel);
+            // The delay moved down as the action grid's Down does it: only the numbers swap.
+            var actions = storage.GetScenarios().First().Actions;
+            actions[2].SetNumber(4);
+            actions[3].SetNumber(3);
 
             LibrarySample.AssertSame(storage, SaveAndOpen(storage), ids: true);
         }

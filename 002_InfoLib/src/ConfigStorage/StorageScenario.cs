@@ -122,7 +122,7 @@ namespace InfoLib.ConfigStorage
                 xScenario.Add(new XAttribute("name", this.Name));
             }
 
-            foreach (var action in this.Actions)
+            foreach (var action in this.GetActions())
             {
                 xScenario.Add(action.GetX());
             }
