@@ -350,7 +350,7 @@ namespace Info
 			{
 				result.SetNumber(Action.Number);
 				// The gotos that jumped to the edited action jump to its replacement.
-				foreach (var gotoAction in Scenario.Actions.OfType<StorageGotoAction>().Where(x => x.TargetAction == Action))
+				foreach (var gotoAction in Scenario.GetGotoActions().Where(x => x.TargetAction == Action))
 					gotoAction.SetTargetAction(result);
 			}
 			else // Новая команда
