@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading.Tasks;
 
 using InfoLib.ConfigStorage;
 using InfoLib.Helpers;
@@ -143,7 +144,14 @@ namespace Info
         /// </summary>
         /// <param name="e">Work event arguments</param>
         /// <remarks>DO NOT interact with GUI controls in this method!</remarks>
-        protected override async void OnDoWork(DoWorkEventArgs e)
+        protected override void OnDoWork(DoWorkEventArgs e)
+        {
+            // The worker's thread waits for the whole job, so RunWorkerCompleted gets its Result
+            // and its exceptions.
+            DoWorkAsync(e).GetAwaiter().GetResult();
+        }
+
+        private async Task DoWorkAsync(DoWorkEventArgs e)
         {
             RunArg runArg = (RunArg)e.Argument;
             if (runArg == null)
@@ -265,6 +273,7 @@ namespace Info
 
             if (!readPreambleResult.Item1)
             {
+                await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
 
                 e.Result = new Result
@@ -287,6 +296,7 @@ namespace Info
             Byte[] preamble = readPreambleResult.Item3;
             if (preamble == null || preamble.Length != StoragePreamble.Size)
             {
+                await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
 
                 e.Result = new Result()
@@ -305,12 +315,13 @@ namespace Info
             // The preamble holds two little-endian 32-bit values: the image marker at offset 0 and
             // the payload size at offset 4.
             UInt32 marker = BitConverter.ToUInt32(preamble, 0);
-            // A size above Int32.MaxValue becomes negative after the cast.
+            // A size above Int32.MaxValue becomes negative after the cast, and is refused below.
             Int32 payloadSize = (Int32)BitConverter.ToUInt32(preamble, 4);
 
-            // Маркер образа должен быть равер 7
-            if (marker != 7)
+            // Маркер образа должен быть равер 7, а размер содержимого - больше нуля
+            if (marker != 7 || payloadSize <= 0)
             {
+                await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
 
                 e.Result = new Result()
@@ -342,8 +353,7 @@ namespace Info
             if (remain != 0)
                 ++chunkCount;
 
-            // A payload size of 0 gives zero chunks, and the index -1 on the next line then
-            // throws.
+            // A payload size above 0 gives at least one chunk, so the last index is never -1.
             int[] chunkSizes = new int[chunkCount];
             for (int i = 0; i < chunkSizes.Length - 1; ++i)
                 chunkSizes[i] = chunkSize;
@@ -363,6 +373,7 @@ namespace Info
                     // e.Cancel is set together with an error Result, so the completion handler
                     // sees both the cancel and the message.
                     e.Cancel = true;
+                    await Storage.LeaveServiceModeAsync(tranceiver);
                     tranceiver.Close();
 
                     e.Result = new Result
@@ -394,6 +405,7 @@ namespace Info
                 }
                 else
                 {
+                    await Storage.LeaveServiceModeAsync(tranceiver);
                     tranceiver.Close();
 
                     e.Result = new Result()
@@ -437,6 +449,7 @@ namespace Info
 
             if (!readCrcResult.Item1 || readCrcResult.Item3 == null)
             {
+                await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
 
                 e.Result = new Result
@@ -455,6 +468,7 @@ namespace Info
             Byte[] crc = readCrcResult.Item3;
             if (crc == null || crc.Length != CRC32.Size)
             {
+                await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
 
                 e.Result = new Result

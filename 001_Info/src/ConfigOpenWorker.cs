@@ -61,9 +61,9 @@ namespace Info
                 return;
             }
 
-            // A new kernel is built on each run to create the StorageParser together with its
-            // dependencies.
-            var kernel = new StandardKernel(new StorageConfigModule());
+            // The library's shared kernel creates the StorageParser together with its
+            // dependencies, so no kernel is left behind by each run.
+            var kernel = InfoLib.NinjectConfigKernel.Kernel;
             StorageParser parser = kernel.Get<StorageParser>();
 
 

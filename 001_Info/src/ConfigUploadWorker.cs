@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading.Tasks;
 
 using InfoLib.ConfigStorage;
 using InfoLib.Helpers;
@@ -107,7 +108,14 @@ namespace Info
         /// </summary>
         /// <param name="e">Work event arguments</param>
         /// <remarks>DO NOT interact with GUI controls in this method!</remarks>
-        protected override async void OnDoWork(DoWorkEventArgs e)
+        protected override void OnDoWork(DoWorkEventArgs e)
+        {
+            // The worker's thread waits for the whole job, so RunWorkerCompleted gets its Result
+            // and its exceptions.
+            DoWorkAsync(e).GetAwaiter().GetResult();
+        }
+
+        private async Task DoWorkAsync(DoWorkEventArgs e)
         {
             RunArg runArg = (RunArg)e.Argument;
             if (runArg == null)

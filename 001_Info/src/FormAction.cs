@@ -220,13 +220,27 @@ namespace Info
 						this.SwitchPanel(delayPanel, false);
 						this.SwitchPanel(gotoPanel, false);
 
-						// Reads the current row of the image grid, so the grid must already hold
-						// rows and a current cell; the imageList.Length check guards only the
-						// empty case.
+						// An edited command of another type left the grid and the masks unfilled, so
+						// they are filled here with the first image chosen.
+						if (dataGridViewImages.Rows.Count == 0)
+						{
+							comboBoxImageMask.Items.Clear();
+							comboBoxImageMask.Items.AddRange(StorageAction.ImageMaskTitles.Select(x => x.Value).ToArray());
+							comboBoxImageMask.SelectedIndex = 0;
+							UiHelper.FillImageView(dataGridViewImages, imageList, imageList[0]);
+						}
 						var index2 = dataGridViewImages.CurrentCell.RowIndex;
 						var image = Storage.Images.Skip(index2).First();
 
 						buttonSave.Enabled = true;
+					}
+					else // Нет изображений: команду нельзя сохранить
+					{
+						this.SwitchPanel(imagePanel, false);
+						this.SwitchPanel(delayPanel, false);
+						this.SwitchPanel(gotoPanel, false);
+
+						buttonSave.Enabled = false;
 					}
 				}
 				else if (type == ActionType.Delay) // Delay (7)
@@ -253,6 +267,9 @@ namespace Info
 					{
 						UiHelper.FillActionView(dataGridViewActions, Storage.ActiveScenario?.GetActions(), Storage.ActiveAction);
 					}
+
+					// Save says itself when there is no command to jump to.
+					buttonSave.Enabled = true;
 				}
 				else
 				{

@@ -224,7 +224,11 @@ namespace Info
 						return;
 					}
 
-					var image = new Bitmap(Image.FromFile(dialog.FileName));
+					// The copy is taken from a source that is disposed at once, so the file is not
+					// kept locked.
+					Bitmap image;
+					using (var source = Image.FromFile(dialog.FileName))
+						image = new Bitmap(source);
 					// The width may range from DeviceImageWidth up to DeviceImageWidthMax, but the
 					// height must match DeviceImageHeight exactly.
 					if (image.Width < DeviceSettings.DeviceImageWidth || image.Width > DeviceSettings.DeviceImageWidthMax || image.Height != DeviceSettings.DeviceImageHeight)
@@ -232,11 +236,10 @@ namespace Info
 						using (var errorDialog = new FormDialog("Загрузка изображения", new[] { "Произошла ошибка при открытии файла:" ,"размер изображения не соответствует параметрам устройства" },
 							new[] { new Tuple<string, DialogResult>("OK", DialogResult.OK) }))
 						{
-							// The image is rejected only when the error dialog closes with OK.
-							if (errorDialog.ShowDialog() == DialogResult.OK)
-							{
-								return;
-							}
+							// The image is rejected however the error dialog closes.
+							errorDialog.ShowDialog();
+							image.Dispose();
+							return;
 						}
 					}
 
@@ -524,23 +527,20 @@ namespace Info
 					UpdateScenarioButtonStates(Storage);
 					UpdateActionButtonStates(Storage);
 
-					// The row is selected again only when the number changed, since the grid order
-					// may then have moved.
-					if (number != currNumber)
+					// The row is selected again, since the rebuilt grid moves the current cell and
+					// a changed number may move the row.
+					foreach (DataGridViewRow row in dataGridViewScenarios.Rows)
 					{
-						foreach (DataGridViewRow row in dataGridViewScenarios.Rows)
+						object cellId;
+
+						if ((cellId = row.Cells["ScenarioId"].Value) is Guid)
 						{
-							object cellId;
+							var id = (Guid)cellId;
 
-							if ((cellId = row.Cells["ScenarioId"].Value) is Guid)
+							if (id == scenarioId)
 							{
-								var id = (Guid)cellId;
-
-								if (id == scenarioId)
-								{
-									dataGridViewScenarios.CurrentCell = row.Cells["ScenarioNumber"];
-									break;
-								}
+								dataGridViewScenarios.CurrentCell = row.Cells["ScenarioNumber"];
+								break;
 							}
 						}
 					}
@@ -767,6 +767,7 @@ namespace Info
 
 				// The scan builds a new FormExchange for its own worker, as the read does, so that
 				// its Cancel stops the scan.
+				FormExchange?.Dispose();
 				FormExchange = new FormExchange(ScanWorker, "Поиск устройства в линии");
 
 				FormExchange.ClearProgress();
@@ -803,6 +804,7 @@ namespace Info
                         Settings = ModbusSettings
                     });
 
+					FormExchange?.Dispose();
 					FormExchange = new FormExchange(ConfigDownloadWorker, string.Format("Чтение конфигурации из устройства {0}", ModbusSettings.SlaveAddress));
 
 					FormExchange.ClearProgress();

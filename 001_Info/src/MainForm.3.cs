@@ -55,6 +55,7 @@ namespace Info
                     Settings = this.ModbusSettings,
                     Storage = this.Storage
                 });
+                this.FormExchange?.Dispose();
                 this.FormExchange = new FormExchange(this.ConfigUploadWorker, string.Format("Запись конфигурации в устройство {0}", (object)this.ModbusSettings.SlaveAddress));
                 this.FormExchange.ClearProgress();
                 // ShowDialog is modal, so the menu cannot be used again until the exchange dialog
@@ -261,8 +262,11 @@ namespace Info
             // The activation scenario number is read before the combo is rebuilt, so its selection
             // can be restored afterwards.
             int? nullable = this.Storage.Activation?.ScenarioNumber;
+            // As in the mode handler, the choice is open only for power activation and lists the
+            // scenarios whose Mode flag is set.
+            bool isPower = this.ComboBoxActivationMode.SelectedIndex == StorageActivation.ActivationTypes.IndexOf(StorageActivationType.Power);
             // Scenario numbers are sorted ascending, so combo positions follow the numbers.
-            int[] array = this.Storage.Scenarios.OrderBy<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).ToArray<int>();
+            int[] array = this.Storage.Scenarios.Where<StorageScenario>((Func<StorageScenario, bool>)(x => isPower && x.Mode)).OrderBy<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).ToArray<int>();
             this.ComboBoxActivationScenario.SuspendLayout();
             this.ComboBoxActivationScenario.Items.Clear();
             this.ComboBoxActivationScenario.Items.AddRange((object[])((IEnumerable<int>)array).Select<int, string>((Func<int, string>)(x => x.ToString())).ToArray<string>());
@@ -272,7 +276,7 @@ namespace Info
             if (nullable1.HasValue && ((IEnumerable<int>)array).Contains<int>(nullable1.Value))
                 this.ComboBoxActivationScenario.SelectedIndex = Array.IndexOf<int>(array, nullable1.Value);
             this.ComboBoxActivationScenario.ResumeLayout();
-            this.ComboBoxActivationScenario.Enabled = true;
+            this.ComboBoxActivationScenario.Enabled = isPower;
             this.UpdateScenarioButtonStates(this.Storage);
             this.UpdateActionButtonStates(this.Storage);
         }
@@ -307,11 +311,13 @@ namespace Info
             // No scenario is active after removal. Edit and remove stay disabled until another row
             // is chosen.
             this.Storage.SetActiveScenario(null, false);
+            // The activation's scenario number is read before the combo is rebuilt, so it is chosen
+            // again if it is still listed.
+            int? activeScenarioNumber = this.Storage.Activation?.ScenarioNumber;
             // Список вариантов выбора сценария при старте (ActivationScenario)
-            int[] array = this.Storage.Scenarios?.Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number))?.ToArray<int>() ?? new int[0];
+            int[] array = this.Storage.Scenarios?.Where<StorageScenario>((Func<StorageScenario, bool>)(x => x.Mode)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number))?.ToArray<int>() ?? new int[0];
             this.ComboBoxActivationScenario.Items.Clear();
             this.ComboBoxActivationScenario.Items.AddRange((object[])((IEnumerable<int>)array).Select<int, string>((Func<int, string>)(x => x.ToString())).ToArray<string>());
-            int? activeScenarioNumber = this.Storage.ActiveScenario?.Number;
             if (activeScenarioNumber.HasValue && ((IEnumerable<int>)array).Contains<int>(activeScenarioNumber.Value))
                 this.ComboBoxActivationScenario.SelectedIndex = Array.IndexOf<int>(array, activeScenarioNumber.Value);
             this.UpdateScenarioButtonStates(this.Storage);

@@ -414,6 +414,7 @@ namespace Info
                 // arrive as soon as the form exists. FormExchange is assigned right after the
                 // start, and the handlers dereference it.
                 SnapshotDownloadWorker.RunWorkerAsync(runArg);
+                FormExchange?.Dispose();
                 FormExchange = new FormExchange(SnapshotDownloadWorker, string.Format("Чтение образа встроенной памяти устройства {0}", ModbusSettings.SlaveAddress));
                 FormExchange.ClearProgress();
 
@@ -490,9 +491,9 @@ namespace Info
 
         public void OpenWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Any result that is not a Storage, including null, leaves the current storage and UI
-            // unchanged.
-            if (!(e.Result is Storage))
+            // A failed or cancelled run, or any result that is not a Storage, including null,
+            // leaves the current storage and UI unchanged.
+            if (e.Error != null || e.Cancelled || !(e.Result is Storage))
             {
                 return;
             }

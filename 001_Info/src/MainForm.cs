@@ -82,7 +82,7 @@ namespace Info
 
             var count = scenario?.Actions.Count ?? 0;
             var isEmpty = count == 0;
-            var isFull = count >= DeviceSettings.DeviceImageCount;
+            var isFull = count >= DeviceSettings.DeviceActionCount;
 
             buttonCreateAction.Enabled = scenario != null && !isFull;
             buttonEditAction.Enabled = !isEmpty;
@@ -364,8 +364,7 @@ namespace Info
                     actions.Length != 0;
 
             var buttonCreateAction = this.buttonCreateAction;
-            // Action creation is limited by DeviceActionCount here, while UpdateActionButtonStates
-            // uses DeviceImageCount for the same button.
+            // Action creation is limited by DeviceActionCount, as in UpdateActionButtonStates.
             buttonCreateAction.Enabled = actions.Length < DeviceSettings.DeviceActionCount;
         }
 
@@ -397,7 +396,7 @@ namespace Info
         void Port_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
             //Event triggers when an error is detected on the serial port e  specifies the event type, which is in the SerialError enumeration. 
-            string err = e.ToString();
+            string err = e.EventType.ToString();
             using (var form = new FormDialog(Properties.Resources.Error, err, "OK"))
             {
                 form.ShowDialog();
@@ -453,10 +452,9 @@ namespace Info
                     {
                         this.FormExchange.ShowResultWithOK(new string[] { Properties.Resources.OperationIsSuccesful }, true);
                         // After a successful upload the snapshot is written to the working
-                        // directory, named after the current short time with ':' and '.' replaced
-                        // by '-'. Two uploads in the same minute therefore use the same name, and
-                        // the later file replaces the earlier one.
-                        File.WriteAllBytes(DateTime.Now.ToShortTimeString().Replace(":", "-").Replace(".", "-") + "." + "bin", result.Snapshot);
+                        // directory, named after the current date and time to the second, so a
+                        // later upload does not replace an earlier one.
+                        File.WriteAllBytes(DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + "." + "bin", result.Snapshot);
                     }
                     else
                     {

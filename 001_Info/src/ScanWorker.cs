@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO.Ports;
+using System.Threading.Tasks;
 
 using InfoLib.ConfigStorage;
 using InfoLib.ModBus;
@@ -68,7 +69,14 @@ namespace Info
         /// </summary>
         /// <param name="e">Work event arguments</param>
         /// <remarks>DO NOT interact with GUI controls in this method!</remarks>
-        protected override async void OnDoWork(DoWorkEventArgs e)
+        protected override void OnDoWork(DoWorkEventArgs e)
+        {
+            // The worker's thread waits for the whole job, so RunWorkerCompleted gets its Result
+            // and its exceptions.
+            DoWorkAsync(e).GetAwaiter().GetResult();
+        }
+
+        private async Task DoWorkAsync(DoWorkEventArgs e)
         {
             ModBusScanWorkerRunArg runArg = (ModBusScanWorkerRunArg)e.Argument;
             if (runArg == null)

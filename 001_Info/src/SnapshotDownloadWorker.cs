@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading.Tasks;
 
 using InfoLib.ConfigStorage;
 using InfoLib.Helpers;
@@ -127,7 +128,14 @@ namespace Info
         /// </summary>
         /// <param name="e">Work event arguments</param>
         /// <remarks>DO NOT interact with GUI controls in this method!</remarks>
-        protected override async void OnDoWork(DoWorkEventArgs e)
+        protected override void OnDoWork(DoWorkEventArgs e)
+        {
+            // The worker's thread waits for the whole job, so RunWorkerCompleted gets its Result
+            // and its exceptions.
+            DoWorkAsync(e).GetAwaiter().GetResult();
+        }
+
+        private async Task DoWorkAsync(DoWorkEventArgs e)
         {
             // Обнуляем предыдущий результат, например если задача неудачно выполнится 
             // предыдущий Snapshot нам не нужен.
@@ -253,6 +261,7 @@ namespace Info
                     stopWatch.Stop();
 
                     e.Cancel = true;
+                    await Storage.LeaveServiceModeAsync(tranceiver);
                     tranceiver.Close();
 
                     e.Result = new Result()
@@ -283,6 +292,7 @@ namespace Info
                 }
                 else
                 {
+                    await Storage.LeaveServiceModeAsync(tranceiver);
                     tranceiver.Close();
 
                     e.Result = new Result()
@@ -323,8 +333,8 @@ namespace Info
 
             // The chunks are joined in read order, which matches the order of the flash addresses.
             Byte[] snapshot = chunks.SelectMany(x => x).ToArray();
-            // Unlike the configuration download, this path does not leave service mode before
-            // closing the port.
+            // As in the configuration download, service mode is left before the port is closed.
+            await Storage.LeaveServiceModeAsync(tranceiver);
             var closeResult = tranceiver.Close();
             if (!closeResult.Item1)
             {

@@ -82,6 +82,43 @@ namespace Info.Tests
             var snapshot = await SnapshotAsync(BoardStandIn.PortName, BoardStandIn.Settings);
             Assert.False(snapshot.Error, string.Join(" ", snapshot.Messages ?? new string[0]));
             Assert.Equal(upload.Snapshot.Concat(Enumerable.Repeat((byte)0xFF, BoardStandIn.MemorySize - upload.Snapshot.Length)), snapshot.Snapshot);
+            Assert.False(await WindowAnswersAsync());
+        }
+
+        // Outside service mode the board refuses its memory window.
+        private static async Task<bool> WindowAnswersAsync(byte[] preamble = null)
+        {
+            var tranceiver = new ModBusTranceiver(128);
+            Assert.True(tranceiver.Prepare(BoardStandIn.PortName, BoardStandIn.Settings).Item1);
+            try
+            {
+                if (preamble != null)
+                {
+                    Assert.True((await Storage.EnterServiceModeAsync(tranceiver)).Item1);
+                    Assert.True((await Storage.WriteDowbleWordAsync(tranceiver, 30000, 0)).Item1);
+                    Assert.True((await Storage.WriteBytesAsync(tranceiver, 30001, preamble)).Item1);
+                    Assert.True((await Storage.LeaveServiceModeAsync(tranceiver)).Item1);
+                }
+                return (await Storage.WriteDowbleWordAsync(tranceiver, 30000, 0)).Item1;
+            }
+            finally
+            {
+                tranceiver.Close();
+            }
+        }
+
+        [Theory]
+        [InlineData(0xFF, 0xFF)]
+        [InlineData(7, 0)]
+        public async Task ImageWithoutMarkerOrPayloadIsReportedAndServiceModeLeft(byte marker, byte size)
+        {
+            Assert.False(await WindowAnswersAsync(new byte[] { marker, 0, 0, 0, size, 0, 0, 0 }));
+
+            var download = await DownloadAsync(BoardStandIn.PortName, BoardStandIn.Settings);
+
+            Assert.True(download.Error);
+            Assert.Contains("Неверное значение маркера образа", download.Messages);
+            Assert.False(await WindowAnswersAsync());
         }
 
         [Fact]
