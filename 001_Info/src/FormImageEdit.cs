@@ -216,7 +216,7 @@ namespace Info
 							int j = DeviceSettings.DeviceImageWidth - x0;
 
 							//Зачернление также рисованием пустого кружка и заливкой в черный цвет
-							g.FillEllipse(new SolidBrush(Color.Black), new Rectangle(xc - LedSize, yc - LedSize, 2 * LedSize, 2 * LedSize));
+							g.FillEllipse(Brushes.Black, new Rectangle(xc - LedSize, yc - LedSize, 2 * LedSize, 2 * LedSize));
 							// Black LEDs within the first device-width columns of the image get a
 							// WhiteSmoke outline. Those further right get a DimGray outline.
 							// Example: device width 56 and x0 = 10 give j = 46, so device columns
@@ -224,7 +224,8 @@ namespace Info
 							g.DrawEllipse((x < j) ? Pens.WhiteSmoke : Pens.DimGray, new Rectangle(xc - LedSize, yc - LedSize, 2 * LedSize, 2 * LedSize));
 						}
 						else
-							g.FillEllipse(new SolidBrush(color), new Rectangle(xc - LedSize, yc - LedSize, 2 * LedSize, 2 * LedSize));
+							using (var brush = new SolidBrush(color))
+								g.FillEllipse(brush, new Rectangle(xc - LedSize, yc - LedSize, 2 * LedSize, 2 * LedSize));
 					}
 				}
 			}
@@ -426,11 +427,15 @@ namespace Info
 					int imageMaxWidth = DeviceSettings.DeviceImageWidthMax;
 					int imageMaxHeight = DeviceSettings.DeviceImageHeightMax;
 					int imageWidth = DeviceSettings.DeviceImageWidth;
-					// The loaded image is copied into a new Bitmap. It is accepted only when both
-					// sides are within the device maxima; larger images are shown as an error and
-					// the current picture stays.
-					Bitmap oldbmp = new Bitmap(Image.FromFile(openFileDialog.FileName));
-					if (oldbmp.Width <= imageMaxWidth && oldbmp.Height <= imageMaxHeight)
+					// The loaded image is copied into a new Bitmap and the file is released. It is
+					// accepted only when both sides are within the device minima and maxima; other
+					// sizes are shown as an error and the current picture stays.
+					Bitmap oldbmp;
+					using (var file = Image.FromFile(openFileDialog.FileName))
+					{
+						oldbmp = new Bitmap(file);
+					}
+					if (oldbmp.Width >= imageWidth && oldbmp.Width <= imageMaxWidth && oldbmp.Height >= DeviceSettings.DeviceImageHeight && oldbmp.Height <= imageMaxHeight)
 					{
 						Bitmap = oldbmp;
 						// This raises ValueChanged when Ready is true. That handler rebuilds
@@ -510,6 +515,9 @@ namespace Info
 					gr.DrawImageUnscaled(firstbmp, Bitmap.Width -1, 0);
 				}
 				
+				firstbmp.Dispose();
+				otherbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -539,6 +547,9 @@ namespace Info
 					gr.DrawImageUnscaled(firstbmp, 1, 0);
 				}
 				
+				firstbmp.Dispose();
+				lastbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -570,6 +581,9 @@ namespace Info
 					gr.DrawImageUnscaled(firstbmp, 0 , height - 1);
 				}
 				
+				firstbmp.Dispose();
+				otherbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -600,6 +614,9 @@ namespace Info
 					gr.DrawImageUnscaled(otherbmp, 0, 1);
 				}
 				
+				lastbmp.Dispose();
+				otherbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -644,6 +661,8 @@ namespace Info
 					gr.DrawLine(Pens.Black, width-1, 0, width-1, height - 1);
 				}
 				
+				restbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -668,6 +687,8 @@ namespace Info
 					gr.DrawImageUnscaled(firstbmp, 1, 0);
 				}
 				
+				firstbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -691,6 +712,8 @@ namespace Info
 					gr.DrawLine(Pens.Black, 0, height - 1, width - 1, height - 1);
 				}
 				
+				otherbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
@@ -714,6 +737,8 @@ namespace Info
 					gr.DrawLine(Pens.Black, 0, 0, width - 1, 0);
 				}
 				
+				otherbmp.Dispose();
+				Bitmap.Dispose();
 				Bitmap = newbmp;
 				pictureBoxCanvas.Invalidate();
 			}
