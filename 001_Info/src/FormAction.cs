@@ -220,15 +220,9 @@ namespace Info
 						this.SwitchPanel(delayPanel, false);
 						this.SwitchPanel(gotoPanel, false);
 
-						// An edited command of another type left the grid and the masks unfilled, so
-						// they are filled here with the first image chosen.
-						if (dataGridViewImages.Rows.Count == 0)
-						{
-							comboBoxImageMask.Items.Clear();
-							comboBoxImageMask.Items.AddRange(StorageAction.ImageMaskTitles.Select(x => x.Value).ToArray());
-							comboBoxImageMask.SelectedIndex = 0;
-							UiHelper.FillImageView(dataGridViewImages, imageList, imageList[0]);
-						}
+						// Reads the current row of the image grid, so the grid must already hold
+						// rows and a current cell; the imageList.Length check guards only the
+						// empty case.
 						var index2 = dataGridViewImages.CurrentCell.RowIndex;
 						var image = Storage.Images.Skip(index2).First();
 
