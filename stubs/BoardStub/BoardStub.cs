@@ -18,7 +18,7 @@
 //        (0 when the memory holds an image with marker 7 whose CRC32 matches its payload).
 //   0x06 10000 = 0x55AA enters service mode, any other value leaves it; 10001 = 1 erases the memory
 //        to 0xFF; 0x20 = n starts scenario n. The reply echoes the request.
-//   0x10 30000, two registers: the memory pointer, little-endian; 30001: writes the bytes at the
+//   0x10 30000, two registers: the memory pointer, low word first; 30001: writes the bytes at the
 //        pointer and moves it on. 0x03 30001: reads bytes from the pointer and moves it on.
 //        This window answers only in service mode.
 // Other registers (and the window outside service mode) get exception 02; other functions no reply.
@@ -202,7 +202,8 @@ namespace BoardStub
 
         // Firmware major (4 bytes), minor, release, build, type, physical width and height, virtual
         // width and height, memory size (4 bytes), most images, scenarios and commands in a
-        // scenario; high byte first. The count byte counts only these bytes.
+        // scenario; high byte first. The count byte counts the device id, the run status and these
+        // bytes.
         static byte[] ReportSlaveId()
         {
             List<byte> data = new List<byte>();
@@ -216,7 +217,7 @@ namespace BoardStub
             data.AddRange(BigEndian(32, 2));
             data.AddRange(BigEndian(512, 2));
             data.AddRange(BigEndian(64, 2));
-            return new byte[] { 0x11, (byte)data.Count, 0x07, 0xFF }.Concat(data).ToArray();
+            return new byte[] { 0x11, (byte)(2 + data.Count), 0x07, 0xFF }.Concat(data).ToArray();
         }
 
         static byte[] ReadRegisters(int start, int count)
@@ -270,7 +271,7 @@ namespace BoardStub
 
             if (start == 30000 && count == 2 && data.Length == 4)
             {
-                pointer = BitConverter.ToUInt32(data, 0);
+                pointer = (uint)(Word(data, 0) | Word(data, 2) << 16);
                 return true;
             }
 

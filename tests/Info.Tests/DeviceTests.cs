@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -141,6 +142,86 @@ namespace Info.Tests
                 var registers = await Storage.ReadPrimaryRegisters(tranceiver);
                 Assert.True(registers.Item1);
                 Assert.Equal(2, registers.Item3[1]);
+            }
+            finally
+            {
+                tranceiver.Close();
+            }
+        }
+
+        [Fact]
+        public async Task RegisterWritesReachTheBoardAsItReadsThem()
+        {
+            // Replies of known length end without waiting out this long read timeout.
+            var tranceiver = new ModBusTranceiver(0, 0, null, 5000);
+            Assert.True(tranceiver.Prepare(BoardStandIn.PortName, BoardStandIn.Settings).Item1);
+            var watch = Stopwatch.StartNew();
+            try
+            {
+                Assert.True((await Storage.EnterServiceModeAsync(tranceiver)).Item1);
+                Assert.True((await Storage.EraseChipAsync(tranceiver)).Item1);
+                // 0x1234 written at memory byte 2, then read from byte 0.
+                Assert.True((await Storage.WriteDowbleWordAsync(tranceiver, 30000, 2)).Item1);
+                Assert.True((await Storage.WriteRegValueAsync(tranceiver, 30001, 0x1234)).Item1);
+                Assert.True((await Storage.WriteDowbleWordAsync(tranceiver, 30000, 0)).Item1);
+                Assert.Equal(new ushort[] { 0xFFFF, 0x1234 }, (await Storage.ReadRegistersAsync(tranceiver, 30001, 2)).Item3);
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(3));
+            }
+            finally
+            {
+                await Storage.LeaveServiceModeAsync(tranceiver);
+                tranceiver.Close();
+            }
+        }
+
+        [Fact]
+        public async Task ReplyOfUnknownLengthEndsWithoutTimeoutsGiven()
+        {
+            var tranceiver = new ModBusTranceiver();
+            Assert.True(tranceiver.Prepare(BoardStandIn.PortName, BoardStandIn.Settings).Item1);
+            try
+            {
+                var info = Task.Run(() => Storage.ReadDeviceInfoAsync(tranceiver));
+                Assert.Same(info, await Task.WhenAny(info, Task.Delay(TimeSpan.FromSeconds(10))));
+                Assert.True((await info).Item1);
+            }
+            finally
+            {
+                tranceiver.Close();
+            }
+        }
+
+        [Fact]
+        public async Task LateReplyDoesNotMixIntoTheNextOne()
+        {
+            var tranceiver = new ModBusTranceiver(128);
+            Assert.True(tranceiver.Prepare(BoardStandIn.PortName, BoardStandIn.Settings).Item1);
+            try
+            {
+                // Read too soon, the reply comes after its request has timed out.
+                tranceiver.Port.ReadTimeout = 1;
+                await Storage.ReadDeviceInfoAsync(tranceiver);
+                await Task.Delay(200);
+                tranceiver.Port.ReadTimeout = 128;
+
+                Assert.True((await Storage.ReadPrimaryRegisters(tranceiver)).Item1);
+            }
+            finally
+            {
+                tranceiver.Close();
+            }
+        }
+
+        [Fact]
+        public async Task PortPreparedAgainTakesTheNewName()
+        {
+            var tranceiver = new ModBusTranceiver(128);
+            try
+            {
+                Assert.True(tranceiver.Prepare(BoardStandIn.PortName, BoardStandIn.Settings).Item1);
+                Assert.False(tranceiver.Prepare("/dev/ttyUSB_missing", BoardStandIn.Settings).Item1);
+                // Its port stays closed, so a request fails.
+                Assert.True((await tranceiver.ComplexRequestAsync(new ReportSlaveIdRequest())).Error);
             }
             finally
             {

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Security.Cryptography;
 using InfoLib.ConfigStorage;
 using Ninject;
 using Xunit;
@@ -54,6 +56,46 @@ namespace Info.Tests
             Assert.Same(second, reduced.Scenarios.Single());
             Assert.Same(image, reduced.Images.Single());
             Assert.Equal(1, image.Number);
+        }
+
+        [Fact]
+        public void ImageBinaryFollowsItsLatestBitmap()
+        {
+            var image = LibrarySample.Create(kernel).GetImageByNumber(1);
+            Assert.Equal(((IBinary<StorageImage>)image).GetBinary().Length, ((IBinary<StorageImage>)image).GetBinarySize());
+
+            var blue = new Bitmap(56, 16);
+            using (var graphics = Graphics.FromImage(blue)) graphics.Clear(Color.Blue);
+            image.SetImage(blue);
+
+            Assert.Equal(4, image.Colors);
+        }
+
+        [Fact]
+        public void EncryptedDataOfAnyLengthDecrypts()
+        {
+            var plain = Enumerable.Range(1, 20).Select(x => (byte)x).ToArray();
+            var cipher = StorageSecurity.Encrypt(plain, out var key, out var iv);
+
+            using (var aes = Aes.Create())
+            {
+                aes.Padding = PaddingMode.None;
+                Assert.Equal(plain, aes.CreateDecryptor(key, iv).TransformFinalBlock(cipher, 0, cipher.Length).Take(plain.Length));
+            }
+        }
+
+        [Fact]
+        public void UnusedActiveImageIsRemovable()
+        {
+            var storage = LibrarySample.Create(kernel);
+            storage.SetActiveImage(storage.GetImageByNumber(3), false);
+            Assert.True(storage.RemoveActiveImage(false, out _));
+
+            // The active scenario has a show-image action with no image yet.
+            var first = storage.GetScenarioByNumber(1);
+            first.Actions.Add(new StorageShowImageAction(kernel.Get<IGuid>()));
+            storage.SetActiveScenario(first, false);
+            Assert.True(storage.RemoveActiveImage(false, out _));
         }
 
         [Theory]

@@ -1,5 +1,8 @@
 using System;
+using System.IO.Ports;
 using System.Linq;
+using System.Threading.Tasks;
+using InfoLib.ConfigStorage;
 using InfoLib.ModBus;
 using Xunit;
 
@@ -17,6 +20,40 @@ namespace Info.Tests
 
             Assert.False(reply.Error);
             Assert.Equal(new byte[] { 0x00, 0x2A, 0x01, 0x00 }, Assert.IsType<ReadHoldingRegistersResponse>(reply.PDU).Data);
+        }
+
+        [Fact]
+        public void ReportSlaveIdCountCoversDeviceIdAndRunStatus()
+        {
+            var body = new byte[] { 0x01, 0x11, 0x04, 0x07, 0xFF, 0xAB, 0xCD };
+            var reply = ModBusADU.Parse(body.Concat(new CRC16(body, body.Length).Bytes).ToArray());
+
+            var slaveId = Assert.IsType<ReportSlaveIdResponse>(reply.PDU);
+            Assert.Equal(new byte[] { 0xAB, 0xCD }, slaveId.Data);
+            Assert.Equal(body.Skip(1), slaveId.Bytes);
+        }
+
+        // Every request ends without an error and without a reply unit, as an exception reply the
+        // parser maps to none (illegal function) ends.
+        private class NoReplyUnitLine : IModbusTranceiver
+        {
+            public int? WriteTimeout => null;
+            public int? ReadTimeout => null;
+            public int AcknowledgeDelay => 0;
+            public int ServerBusyDelay => 0;
+            public Tuple<bool, string> Prepare(string portName, int baudrate, Parity parity, StopBits stopBits, int slaveAddress) => null;
+            public Tuple<bool, string> Close() => null;
+            public Task<RequestResult> ComplexRequestAsync(IModBusPDU payload) => Task.FromResult(new RequestResult());
+        }
+
+        [Fact]
+        public async Task RequestWithoutReplyUnitFails()
+        {
+            var line = new NoReplyUnitLine();
+
+            Assert.False((await Storage.WriteRegistersAsync(line, 30001, new ushort[] { 1 })).Item1);
+            Assert.False((await Storage.ReadRegistersAsync(line, 0, 1)).Item1);
+            Assert.False((await Storage.ReadBytesAsync(line, 30001, 2)).Item1);
         }
 
         [Fact]

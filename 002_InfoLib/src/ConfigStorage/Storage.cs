@@ -349,11 +349,11 @@ namespace InfoLib.ConfigStorage
 
             var actions = activeScenario?.Actions
                 .Where(x => x is StorageShowImageAction).Cast<StorageShowImageAction>()
-                .Where(x => x.Image.Id == removingImage.Id);
+                .Where(x => x.Image != null && x.Image.Id == removingImage.Id);
 
             var showImageActions = actions;
 
-            var showImageActionsCount = showImageActions.Count();
+            var showImageActionsCount = showImageActions?.Count() ?? 0;
 
             if (showImageActionsCount == 0)
             {
@@ -369,12 +369,8 @@ namespace InfoLib.ConfigStorage
             }
 
             var action = showImageActions.First();
-            // Finds the scenario for the message by searching all scenarios for one that
-            // references the image. Actions with no image are skipped.
-            var scenario = this.Scenarios.Where(s => s.Actions
-                .Where(a => a is StorageShowImageAction).Cast<StorageShowImageAction>()
-                .Where(a => a.Image != null)
-                .Where(a => a.Image.Id == removingImage.Id).Count() != 0).First();
+            // The action is one of the active scenario's, so the message names that scenario.
+            var scenario = activeScenario;
 
             log = $"Удаление невозможно. На удаляемое изображение ссылается команда N{action.Number} сценария N{scenario.Number}{(string.IsNullOrEmpty(scenario.Name) ? string.Empty : $" ({scenario.Name})")}";
 
@@ -992,7 +988,7 @@ namespace InfoLib.ConfigStorage
                 throw new NotImplementedException();
             }
 
-            if (request.Bytes.Take(5).ToArray().SequenceEqual(response.Bytes))
+            if (response != null && request.Bytes.Take(5).ToArray().SequenceEqual(response.Bytes))
             {
                 return new Tuple<bool, string>(true, string.Empty);
             }
@@ -1032,9 +1028,9 @@ namespace InfoLib.ConfigStorage
 
         public static async Task<Tuple<bool, string>> WriteRegValueAsync(IModbusTranceiver tranceiver, ushort regAddress, ushort regValue)
         {
-            // Routes through WriteBytesAsync so that the value is sent in Modbus byte order.
-            // 0x1234, for example, is sent as 0x1234.
-            var bytes = BitConverter.GetBytes(regValue);
+            // Routes through WriteBytesAsync, which sends the bytes in the order given, so the high
+            // byte goes first as Modbus requires. 0x1234, for example, is sent as 12 34.
+            var bytes = new byte[] { (byte)(regValue >> 8), (byte)regValue };
 
             var result = await WriteBytesAsync(tranceiver, regAddress, bytes);
             return result;
@@ -1042,9 +1038,9 @@ namespace InfoLib.ConfigStorage
 
         public static async Task<Tuple<bool, string>> WriteDowbleWordAsync(IModbusTranceiver tranceiver, ushort regAddress, uint dwValue)
         {
-            // A 32-bit value occupies two registers. On a little-endian host the low 16 bits go to
-            // regAddress and the high 16 bits to regAddress + 1.
-            var bytes = BitConverter.GetBytes(dwValue);
+            // A 32-bit value occupies two registers: the low 16 bits go to regAddress and the high
+            // 16 bits to regAddress + 1, each high byte first.
+            var bytes = new byte[] { (byte)(dwValue >> 8), (byte)dwValue, (byte)(dwValue >> 24), (byte)(dwValue >> 16) };
 
             var result = await WriteBytesAsync(tranceiver, regAddress, bytes);
             return result;
@@ -1169,7 +1165,7 @@ namespace InfoLib.ConfigStorage
 
             // The read response payload starts with a byte count followed by the register data.
             // Its length must be 1 + 2 × quantity; 4 registers, for example, need 9 bytes.
-            if (responseBytes.Length == 1 + (regQuantity * regSize))
+            if (responseBytes != null && responseBytes.Length == 1 + (regQuantity * regSize))
             {
                 var regBytes = responseBytes.Skip(1).ToArray();
 
@@ -1212,7 +1208,7 @@ namespace InfoLib.ConfigStorage
 
             var responseBytes = result.PDU?.Payload;
 
-            if (responseBytes.Length == 1 + (regQuantity * regSize))
+            if (responseBytes != null && responseBytes.Length == 1 + (regQuantity * regSize))
             {
                 var bytes = responseBytes.Skip(1).Take(byteQuantity).ToArray();
                 return new Tuple<bool, string, byte[]>(true, string.Empty, bytes);

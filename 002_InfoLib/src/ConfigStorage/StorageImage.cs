@@ -231,11 +231,11 @@ namespace InfoLib.ConfigStorage
                 }
             }
 
-            // A plane with no lit pixel is kept null so it is omitted from Colors and the binary
-            // output. A plane from an earlier image is left in place when the new image has none.
-            if (hasRed) { this._RedBytes = red; }
-            if (hasGreen) { this._GreenBytes = green; }
-            if (hasBlue) { this._BlueBytes = blue; }
+            // A plane with no lit pixel is set to null so it is omitted from Colors and the binary
+            // output, also when an earlier image had it.
+            this._RedBytes = hasRed ? red : null;
+            this._GreenBytes = hasGreen ? green : null;
+            this._BlueBytes = hasBlue ? blue : null;
         }
 
         public void SetImage(Image image)
@@ -324,11 +324,10 @@ namespace InfoLib.ConfigStorage
             var fixedDefinitionSize = 2 + 2 + 1;
             var rowsDefinitionSize = 0;
 
-            // Each present plane adds only one row's bytes here, while GetContentBytes writes
-            // Height rows per plane.
-            if (this.RedBytes != null) { rowsDefinitionSize += this.RowSize; }
-            if (this.GreenBytes != null) { rowsDefinitionSize += this.RowSize; }
-            if (this.BlueBytes != null) { rowsDefinitionSize += this.RowSize; }
+            // Each present plane adds Height rows, as GetContentBytes writes them.
+            if (this.RedBytes != null) { rowsDefinitionSize += this.RowSize * this.Height; }
+            if (this.GreenBytes != null) { rowsDefinitionSize += this.RowSize * this.Height; }
+            if (this.BlueBytes != null) { rowsDefinitionSize += this.RowSize * this.Height; }
 
             return fixedDefinitionSize + rowsDefinitionSize;
         }

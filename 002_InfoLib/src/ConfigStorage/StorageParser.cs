@@ -150,10 +150,11 @@ namespace InfoLib.ConfigStorage
             {
                 return null;
             }
-            // The stream is disposed when the block ends while the Bitmap is still in use.
+            // The bitmap is copied while the stream is open, so it does not need the stream, which
+            // is disposed when the block ends.
             using (var stream = new MemoryStream(data, 0, data.Length))
             {
-                var bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(stream, true);
+                var bitmap = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream, true));
                 var storageImage = new StorageImage(guidConvertible, xImageId);
                 storageImage.SetImage(bitmap);
                 return storageImage;

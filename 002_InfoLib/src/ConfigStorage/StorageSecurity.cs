@@ -17,9 +17,9 @@ namespace InfoLib.ConfigStorage
             using (Aes aesProvider = Aes.Create())
             {
                 aesProvider.Mode = CipherMode.CBC;
-                // With no padding, plain length must be a multiple of 16 bytes or the CryptoStream
-                // fails when closed.
-                aesProvider.Padding = PaddingMode.None;
+                // Zeros fill the last block up to 16 bytes, so any plain length encrypts; a length
+                // that is a multiple of 16 gets no padding.
+                aesProvider.Padding = PaddingMode.Zeros;
 
                 key = aesProvider.Key;
                 iv = aesProvider.IV;

@@ -92,12 +92,12 @@ namespace InfoLib.ModBus
             {
                 if (message.Length < 4) return null;
                 int byteCount = (int)message[1];
-                // The count byte is the length of data after the device id and run status; 4 fixed
-                // bytes plus that count.
-                if (message.Length != 4 + byteCount) return null;
+                // The count byte covers the device id, the run status and the data after them; the
+                // function and count bytes plus that count.
+                if (message.Length != 2 + byteCount) return null;
                 byte deviceId = message[2];
                 byte runIndicatorStatus = message[3];
-                byte[] data = message.Skip(4).Take(byteCount).ToArray();
+                byte[] data = message.Skip(4).Take(byteCount - 2).ToArray();
                 return new ReportSlaveIdResponse(deviceId, runIndicatorStatus, data);
             }
             throw new NotImplementedException();

@@ -95,6 +95,7 @@ namespace InfoLib.ModBus
                     return false;
                 }
 
+                port.PortName = portName;
                 port.BaudRate = settings.Baudrate;
                 port.DataBits = 8;
                 port.Parity = settings.Parity;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
 using System.Threading.Tasks;
+using InfoLib.Properties;
 
 namespace InfoLib.ModBus
 {
@@ -27,7 +28,8 @@ namespace InfoLib.ModBus
 
         /// <summary>
         /// The two delays are in milliseconds and are used as Thread.Sleep arguments; zero means no
-        /// pause. A null timeout leaves the SerialPort default in place.
+        /// pause. A null write timeout leaves the SerialPort default in place; a null read timeout
+        /// takes the library's default, so that a reply always ends.
         /// </summary>
         public ModBusTranceiver(
             int acknowledgeDelay, 
@@ -81,15 +83,13 @@ namespace InfoLib.ModBus
                 if (WriteTimeout.HasValue)
                     Port.WriteTimeout = WriteTimeout.Value;
 
-                if (ReadTimeout.HasValue)
-                    Port.ReadTimeout = ReadTimeout.Value;
+                Port.ReadTimeout = ReadTimeout ?? Settings.Default.SerialPortDefaultReadTimeout;
             }
             else
             {
                 try {if (Port.IsOpen) Port.Close();} 
                 catch (Exception e) { return new Tuple<bool, string>(false, e.Message); }
-                // PortName is not reassigned here, so the port stays on the name it was created
-                // with even when a different portName is passed.
+                Port.PortName = portName;
                 Port.BaudRate = baudrate;
                 Port.DataBits = 8;
                 Port.Parity = parity;
@@ -189,13 +189,16 @@ namespace InfoLib.ModBus
                 // Отправка запроса
                 try
                 {
+                    // Bytes left on the line by an earlier exchange, such as a late reply, are
+                    // dropped so that they do not mix into this reply.
+                    Port.DiscardInBuffer();
                     // The method blocks on serial I/O and returns an already finished Task, so
                     // awaiting it does not free the calling thread.
                     Port.Write(requestBytes, 0, requestBytes.Length);
                 }
                 catch(Exception e)
                 {
-                    return Task.FromResult(new RequestResult { Message = e.Message });
+                    return Task.FromResult(new RequestResult { Error = true, Message = e.Message });
                 }
                 
                 // Очистка приёмного буфера
@@ -248,6 +251,9 @@ namespace InfoLib.ModBus
                                         // the request again after the pause.
                                         break;
                                     }
+
+                                    if (responsePdu is ModBusServerErrorException)
+                                        return Task.FromResult(new RequestResult { Error = true, Message = "Внутренняя ошибка устройства" });
                                     else throw new NotImplementedException();
                                 }
 
@@ -287,8 +293,6 @@ namespace InfoLib.ModBus
                                 break;
                             }
 
-                            // ServerError is handled only on this path. On the known-length path
-                            // it reaches the throw.
                             if (responsePdu is ModBusServerErrorException)
                                 return Task.FromResult(new RequestResult { Error = true, Message = "Внутренняя ошибка устройства"});
                             else throw new NotImplementedException();

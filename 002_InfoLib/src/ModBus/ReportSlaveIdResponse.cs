@@ -30,8 +30,9 @@ namespace InfoLib.ModBus
             DeviceId = deviceId;
             RunIndicatorStatus = runIndicatorStatus;
             Data = data ?? new byte[0];
-            // ByteCount counts only Data, not the device id and run status bytes that follow it.
-            Payload = new byte[] { ByteCount, DeviceId, RunIndicatorStatus }.Concat(Data).ToArray();
+            // ByteCount counts only Data; the count byte, as on the line, also counts the device id
+            // and run status bytes that follow it.
+            Payload = new byte[] { (byte)(2 + ByteCount), DeviceId, RunIndicatorStatus }.Concat(Data).ToArray();
             Bytes = new byte[] { (byte)Function }.Concat(Payload).ToArray();
         }
     }

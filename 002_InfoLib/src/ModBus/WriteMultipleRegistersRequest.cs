@@ -17,9 +17,9 @@ namespace InfoLib.ModBus
         public byte Number { get; private set; }
         public ushort RegQuantity { get { return (ushort)(RegValues?.Count() ?? 0); } }
         /// <summary>
-        /// Estimated reply length for this request.
+        /// Reply PDU: function byte, 2-byte start address and 2-byte register count.
         /// </summary>
-        int IModBusEstimated.EstimatedResponseLength => 2;
+        int IModBusEstimated.EstimatedResponseLength => 5;
 
         public WriteMultipleRegistersRequest(ushort regAddress, ushort[] regValues)
         {
