@@ -647,7 +647,7 @@ namespace Info
 			this.buttonRemoveImage.TabIndex = 5;
 			this.buttonRemoveImage.Text = "Удалить";
 			this.buttonRemoveImage.UseVisualStyleBackColor = true;
-			this.buttonRemoveImage.Click += new System.EventHandler(this.ButtonRemoveImageRemove_Click);
+			this.buttonRemoveImage.Click += new System.EventHandler(this.ButtonRemoveImage_Click);
 			// 
 			// buttonImageUp
 			// 

@@ -56,7 +56,7 @@ namespace Info
                     Storage = this.Storage
                 });
                 this.FormExchange?.Dispose();
-                this.FormExchange = new FormExchange(this.ConfigUploadWorker, string.Format("Запись конфигурации в устройство {0}", (object)this.ModbusSettings.SlaveAddress));
+                this.FormExchange = new FormExchange(this.ConfigUploadWorker, string.Format("Запись конфигурации в устройство {0}", this.ModbusSettings.SlaveAddress));
                 this.FormExchange.ClearProgress();
                 // ShowDialog is modal, so the menu cannot be used again until the exchange dialog
                 // is closed.
@@ -83,12 +83,12 @@ namespace Info
         {
             string[] portNames = SerialPort.GetPortNames();
             this.toolStripComboBoxPort.Items.Clear();
-            this.toolStripComboBoxPort.Items.AddRange((object[])portNames);
+            this.toolStripComboBoxPort.Items.AddRange(portNames);
             if (this.PortName == null)
                 return;
             // IndexOf returns -1 when the saved port is no longer listed, which leaves nothing
             // selected.
-            this.toolStripComboBoxPort.SelectedIndex = this.toolStripComboBoxPort.Items.IndexOf((object)this.PortName);
+            this.toolStripComboBoxPort.SelectedIndex = this.toolStripComboBoxPort.Items.IndexOf(this.PortName);
         }
 
         /// <summary>
@@ -99,26 +99,24 @@ namespace Info
         /// </summary>
         private void ButtonActionUp_Click(object sender, EventArgs e)
         {
-            StorageAction[] array = this.Storage.ActiveScenario?.GetActions()?.ToArray<StorageAction>() ?? new StorageAction[0];
+            StorageAction[] actions = this.Storage.ActiveScenario?.GetActions()?.ToArray() ?? new StorageAction[0];
             // With fewer than two actions there is nothing to swap.
-            if (array == null || ((IEnumerable<StorageAction>)array).Count<StorageAction>() < 2)
+            if (actions == null || actions.Count() < 2)
                 return;
-            object obj;
             // A grid with no current row throws here instead of doing nothing.
-            if ((obj = (this.dataGridViewActions.CurrentRow ?? throw new ArgumentNullException()).Cells["ActionId"].Value) is Guid)
+            if ((this.dataGridViewActions.CurrentRow ?? throw new ArgumentNullException()).Cells["ActionId"].Value is Guid currActionId)
             {
-                Guid currActionId = (Guid)obj;
-                StorageAction actionByNumberZero = ((IEnumerable<StorageAction>)array).First<StorageAction>();
-                StorageAction action = ((IEnumerable<StorageAction>)array).Single<StorageAction>((Func<StorageAction, bool>)(x => x.Id == currActionId));
+                StorageAction firstAction = actions.First();
+                StorageAction action = actions.Single(x => x.Id == currActionId);
                 // The first action cannot move higher.
-                if (((StorageEntity)action).Id != ((StorageEntity)actionByNumberZero).Id)
+                if (action.Id != firstAction.Id)
                 {
                     int currActionNumber = action.Number;
-                    int nextActionNumber = currActionNumber - 1;
-                    StorageAction actionPrev = ((IEnumerable<StorageAction>)array).Single<StorageAction>((Func<StorageAction, bool>)(x => x.Number == nextActionNumber));
+                    int prevActionNumber = currActionNumber - 1;
+                    StorageAction actionPrev = actions.Single(x => x.Number == prevActionNumber);
                     // Swapping numbers 3 and 2 leaves the selected action at 2 and its neighbour
                     // at 3. The list itself is not reordered.
-                    action.SetNumber(nextActionNumber);
+                    action.SetNumber(prevActionNumber);
                     actionPrev.SetNumber(currActionNumber);
                     this.dataGridViewActions.Invalidate();
                     // The moved action stays active, so the selection follows it to its new row.
@@ -134,20 +132,18 @@ namespace Info
         /// </summary>
         private void ButtonActionDown_Click(object sender, EventArgs e)
         {
-            StorageAction[] array = this.Storage.ActiveScenario?.GetActions()?.ToArray<StorageAction>() ?? new StorageAction[0];
-            if (array == null || ((IList<StorageAction>)array).Count < 2)
+            StorageAction[] actions = this.Storage.ActiveScenario?.GetActions()?.ToArray() ?? new StorageAction[0];
+            if (actions == null || actions.Length < 2)
                 return;
-            object obj;
-            if ((obj = (this.dataGridViewActions.CurrentRow ?? throw new ArgumentNullException()).Cells["ActionId"].Value) is Guid)
+            if ((this.dataGridViewActions.CurrentRow ?? throw new ArgumentNullException()).Cells["ActionId"].Value is Guid currActionId)
             {
-                Guid currActionId = (Guid)obj;
-                StorageAction actionByNumberLast = ((IEnumerable<StorageAction>)array).Last<StorageAction>();
-                StorageAction selectedAction = ((IEnumerable<StorageAction>)array).Single<StorageAction>((Func<StorageAction, bool>)(x => x.Id == currActionId));
-                if (((StorageEntity)selectedAction).Id != ((StorageEntity)actionByNumberLast).Id)
+                StorageAction lastAction = actions.Last();
+                StorageAction selectedAction = actions.Single(x => x.Id == currActionId);
+                if (selectedAction.Id != lastAction.Id)
                 {
                     int currActionNumber = selectedAction.Number;
                     int nextActionNumber = currActionNumber + 1;
-                    StorageAction actionNext = ((IEnumerable<StorageAction>)array).Single<StorageAction>((Func<StorageAction, bool>)(x => x.Number == nextActionNumber));
+                    StorageAction actionNext = actions.Single(x => x.Number == nextActionNumber);
                     selectedAction.SetNumber(nextActionNumber);
                     actionNext.SetNumber(currActionNumber);
                     this.dataGridViewActions.Invalidate();
@@ -167,31 +163,27 @@ namespace Info
             DataGridViewRow dataGridViewRow = (sender as DataGridView)?.CurrentRow;
             if (dataGridViewRow == null)
                 return;
-            object obj;
-            if (!((obj = dataGridViewRow.Cells["ScenarioId"].Value) is Guid))
+            if (!(dataGridViewRow.Cells["ScenarioId"].Value is Guid scenarioId))
                 return;
-            Guid scenarioId = (Guid)obj;
             StorageScenario storageScenario = this.Storage.GetScenarioById(scenarioId);
             this.dataGridViewActions.SuspendLayout();
             this.dataGridViewActions.Rows.Clear();
             // The action grid is cleared and resized to the new scenario's action count. An absent
             // action list gives zero rows.
-            this.dataGridViewActions.RowCount = storageScenario.GetActions() == null ? 0 : storageScenario.GetActions().Count<StorageAction>();
+            this.dataGridViewActions.RowCount = storageScenario.GetActions() == null ? 0 : storageScenario.GetActions().Count();
             this.dataGridViewActions.ResumeLayout();
             Storage.SetActiveScenario(storageScenario, false);
             // The first action becomes active, or none if the scenario has no actions.
-            this.Storage.SetActiveAction(storageScenario.Actions.FirstOrDefault<StorageAction>(), false);
+            this.Storage.SetActiveAction(storageScenario.Actions.FirstOrDefault(), false);
             this.UpdateActionButtonStates(this.Storage);
         }
 
         private void DataGridViewImages_CurrentCellChanged(object sender, EventArgs e)
         {
             DataGridViewRow currRow = (sender as DataGridView)?.CurrentRow;
-            object obj;
             // A row without a Guid id, or no current row, leaves the active image unchanged.
-            if (!((obj = currRow?.Cells["ImageId"].Value) is Guid))
+            if (!(currRow?.Cells["ImageId"].Value is Guid imageId))
                 return;
-            Guid imageId = (Guid)obj;
             this.Storage.SetActiveImage(this.Storage.GetImageById(imageId), false);
         }
 
@@ -199,20 +191,19 @@ namespace Info
         {
         }
 
-        private void ButtonRemoveImageRemove_Click(object sender, EventArgs e)
+        private void ButtonRemoveImage_Click(object sender, EventArgs e)
         {
             DataGridViewRow currRow = this.dataGridViewImages.CurrentRow ?? throw new ArgumentNullException();
             Guid imageId = (Guid)currRow.Cells["ImageId"].Value;
             // Searches the actions of every scenario, not just the active one. Any show-image
             // action that points at this image blocks removal. The Cast assumes every action of
             // type ShowImage is a StorageShowImageAction.
-            StorageShowImageAction relatedAction = this.Storage.GetActions()?.Where<StorageAction>((Func<StorageAction, bool>)(x => x.ActionType == ActionType.ShowImage))?.Cast<StorageShowImageAction>()?.Where<StorageShowImageAction>((Func<StorageShowImageAction, bool>)(x => ((StorageEntity)x.Image).Id == imageId))?.FirstOrDefault<StorageShowImageAction>();
-            IEnumerable<StorageAction> source1;
+            StorageShowImageAction relatedAction = this.Storage.GetActions()?.Where(x => x.ActionType == ActionType.ShowImage)?.Cast<StorageShowImageAction>()?.Where(x => x.Image.Id == imageId)?.FirstOrDefault();
             if (relatedAction != null)
             {
                 // Single throws unless exactly one scenario contains the blocking action.
-                StorageScenario scenario = ((IEnumerable<StorageScenario>)this.Storage.GetScenarios()).Single<StorageScenario>((Func<StorageScenario, bool>)(x => x.Actions.Contains((StorageAction)relatedAction)));
-                string message = string.Format("Невозможно удалить изображение, так как оно используется командой N{0} сценария N{1}", (object)((StorageAction)relatedAction).Number, (object)scenario.Number);
+                StorageScenario scenario = this.Storage.GetScenarios().Single(x => x.Actions.Contains(relatedAction));
+                string message = string.Format("Невозможно удалить изображение, так как оно используется командой N{0} сценария N{1}", relatedAction.Number, scenario.Number);
                 using (FormDialog info = new FormDialog("Удаление изображения", message, "OK"))
                     info.ShowDialog();
             }
@@ -222,21 +213,21 @@ namespace Info
                 int newNumber = 0;
                 // Remaining images are renumbered from 1 without gaps. Removing image 2 of 1, 2, 3
                 // leaves 1, 2.
-                this.Storage.GetImages().ForEach<StorageImage>((Action<StorageImage>)(x => x.SetNumber(++newNumber)));
+                this.Storage.GetImages().ForEach(x => x.SetNumber(++newNumber));
                 this.dataGridViewImages.SuspendLayout();
                 this.dataGridViewImages.ClearSelection();
                 this.dataGridViewImages.Rows.Remove(currRow);
                 this.dataGridViewImages.RowCount = this.Storage.Images?.Count ?? 0;
                 this.dataGridViewImages.ResumeLayout();
-                IEnumerable<StorageAction> source2 = this.Storage.ActiveScenario?.Actions?.Where<StorageAction>((Func<StorageAction, bool>)(x => x is StorageShowImageAction));
-                source1 = this.Storage.ActiveScenario?.Actions?.Where<StorageAction>((Func<StorageAction, bool>)(x => x is StorageGotoAction));
+                IEnumerable<StorageAction> showImageActions = this.Storage.ActiveScenario?.Actions?.Where(x => x is StorageShowImageAction);
+                IEnumerable<StorageAction> gotoActions = this.Storage.ActiveScenario?.Actions?.Where(x => x is StorageGotoAction);
                 // The action grid is rebuilt only when the active scenario holds show-image or
                 // goto actions. Other actions are left as they were drawn.
-                if ((source2?.Count<StorageAction>() ?? 0) != 0 || source1 != null && source1.Count<StorageAction>() != 0)
+                if ((showImageActions?.Count() ?? 0) != 0 || gotoActions != null && gotoActions.Count() != 0)
                 {
                     this.dataGridViewActions.SuspendLayout();
                     this.dataGridViewActions.Rows.Clear();
-                    this.dataGridViewActions.RowCount = this.Storage.ActiveScenario?.Actions?.Count<StorageAction>() ?? 0;
+                    this.dataGridViewActions.RowCount = this.Storage.ActiveScenario?.Actions?.Count ?? 0;
                     this.dataGridViewActions.ResumeLayout();
                 }
                 this.UpdateImageButtonStates(this.Storage);
@@ -245,12 +236,10 @@ namespace Info
 
         private void DataGridViewActions_CurrentCellChanged(object sender, EventArgs e)
         {
-            object obj = (sender as DataGridView).CurrentRow?.Cells["ActionId"]?.Value;
-            if (!(obj is Guid))
+            if (!((sender as DataGridView).CurrentRow?.Cells["ActionId"]?.Value is Guid id))
                 return;
-            Guid id = (Guid)obj;
             // Throws if there is no active scenario, or if the row's id matches no action in it.
-            StorageAction action = ((IEnumerable<StorageAction>)(this.Storage.ActiveScenario ?? throw new NullReferenceException()).Actions).Single<StorageAction>((Func<StorageAction, bool>)(x => x.Id == id));
+            StorageAction action = (this.Storage.ActiveScenario ?? throw new NullReferenceException()).Actions.Single(x => x.Id == id);
             this.Storage.SetActiveAction(action, false);
         }
 
@@ -261,20 +250,19 @@ namespace Info
             this.Storage.SetActiveScenario(scenario, true);
             // The activation scenario number is read before the combo is rebuilt, so its selection
             // can be restored afterwards.
-            int? nullable = this.Storage.Activation?.ScenarioNumber;
+            int? activationScenarioNumber = this.Storage.Activation?.ScenarioNumber;
             // As in the mode handler, the choice is open only for power activation and lists the
             // scenarios whose Mode flag is set.
             bool isPower = this.ComboBoxActivationMode.SelectedIndex == StorageActivation.ActivationTypes.IndexOf(StorageActivationType.Power);
             // Scenario numbers are sorted ascending, so combo positions follow the numbers.
-            int[] array = this.Storage.Scenarios.Where<StorageScenario>((Func<StorageScenario, bool>)(x => isPower && x.Mode)).OrderBy<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).ToArray<int>();
+            int[] scenarioNumbers = this.Storage.Scenarios.Where(x => isPower && x.Mode).OrderBy(x => x.Number).Select(x => x.Number).ToArray();
             this.ComboBoxActivationScenario.SuspendLayout();
             this.ComboBoxActivationScenario.Items.Clear();
-            this.ComboBoxActivationScenario.Items.AddRange((object[])((IEnumerable<int>)array).Select<int, string>((Func<int, string>)(x => x.ToString())).ToArray<string>());
-            int? nullable1 = nullable;
+            this.ComboBoxActivationScenario.Items.AddRange(scenarioNumbers.Select(x => x.ToString()).ToArray());
             // The selection is restored only if the remembered number is still among the
             // scenarios. Otherwise the combo is left without a selection.
-            if (nullable1.HasValue && ((IEnumerable<int>)array).Contains<int>(nullable1.Value))
-                this.ComboBoxActivationScenario.SelectedIndex = Array.IndexOf<int>(array, nullable1.Value);
+            if (activationScenarioNumber.HasValue && scenarioNumbers.Contains(activationScenarioNumber.Value))
+                this.ComboBoxActivationScenario.SelectedIndex = Array.IndexOf(scenarioNumbers, activationScenarioNumber.Value);
             this.ComboBoxActivationScenario.ResumeLayout();
             this.ComboBoxActivationScenario.Enabled = isPower;
             this.UpdateScenarioButtonStates(this.Storage);
@@ -288,17 +276,14 @@ namespace Info
                 return;
             // The cast throws if the row carries no Guid id.
             Guid scenarioId = (Guid)currentRow.Cells["ScenarioId"].Value;
-            StorageScenario scenario = ((IEnumerable<StorageScenario>)this.Storage.Scenarios).Single<StorageScenario>((Func<StorageScenario, bool>)(x => x.Id == scenarioId));
+            StorageScenario scenario = this.Storage.Scenarios.Single(x => x.Id == scenarioId);
             // The scenario is removed from storage first. The row counts below are then taken from
             // the reduced collection.
             this.Storage.Scenarios.Remove(scenario);
             this.dataGridViewScenarios.SuspendLayout();
             this.dataGridViewScenarios.ClearSelection();
             this.dataGridViewScenarios.Rows.Remove(currentRow);
-            DataGridView dataGridViewScenarios = this.dataGridViewScenarios;
-            int? nullable = this.Storage?.Scenarios?.Count;
-            int num1 = nullable ?? 0;
-            dataGridViewScenarios.RowCount = num1;
+            this.dataGridViewScenarios.RowCount = this.Storage?.Scenarios?.Count ?? 0;
             this.dataGridViewScenarios.ResumeLayout();
             this.dataGridViewActions.SuspendLayout();
             this.dataGridViewActions.ClearSelection();
@@ -315,11 +300,11 @@ namespace Info
             // again if it is still listed.
             int? activeScenarioNumber = this.Storage.Activation?.ScenarioNumber;
             // Список вариантов выбора сценария при старте (ActivationScenario)
-            int[] array = this.Storage.Scenarios?.Where<StorageScenario>((Func<StorageScenario, bool>)(x => x.Mode)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number))?.ToArray<int>() ?? new int[0];
+            int[] scenarioNumbers = this.Storage.Scenarios?.Where(x => x.Mode).Select(x => x.Number)?.ToArray() ?? new int[0];
             this.ComboBoxActivationScenario.Items.Clear();
-            this.ComboBoxActivationScenario.Items.AddRange((object[])((IEnumerable<int>)array).Select<int, string>((Func<int, string>)(x => x.ToString())).ToArray<string>());
-            if (activeScenarioNumber.HasValue && ((IEnumerable<int>)array).Contains<int>(activeScenarioNumber.Value))
-                this.ComboBoxActivationScenario.SelectedIndex = Array.IndexOf<int>(array, activeScenarioNumber.Value);
+            this.ComboBoxActivationScenario.Items.AddRange(scenarioNumbers.Select(x => x.ToString()).ToArray());
+            if (activeScenarioNumber.HasValue && scenarioNumbers.Contains(activeScenarioNumber.Value))
+                this.ComboBoxActivationScenario.SelectedIndex = Array.IndexOf(scenarioNumbers, activeScenarioNumber.Value);
             this.UpdateScenarioButtonStates(this.Storage);
             this.UpdateActionButtonStates(this.Storage);
         }
@@ -340,14 +325,14 @@ namespace Info
             ComboBox senderComboBox = sender as ComboBox;
             string comboboxText = senderComboBox.SelectedItem as string;
             // First throws if the selected text matches no activation title.
-            KeyValuePair<StorageActivationType, string> keyValuePair = UserInterfaceTokens.ActivationTypesTitles.First<KeyValuePair<StorageActivationType, string>>((Func<KeyValuePair<StorageActivationType, string>, bool>)(x => x.Value == comboboxText));
+            KeyValuePair<StorageActivationType, string> keyValuePair = UserInterfaceTokens.ActivationTypesTitles.First(x => x.Value == comboboxText);
             this.ComboBoxActivationScenario.SuspendLayout();
             this.ComboBoxActivationScenario.Items.Clear();
             // The scenario choice is enabled only for power activation and only when scenarios
             // exist. Other modes leave it empty and disabled.
             this.ComboBoxActivationScenario.Enabled = keyValuePair.Key == StorageActivationType.Power && this.Storage.Scenarios.Count != 0;
             if (this.ComboBoxActivationScenario.Enabled)
-                this.ComboBoxActivationScenario.Items.AddRange((object[])this.Storage.GetScenarios().Where<StorageScenario>((Func<StorageScenario, bool>)(x => x.Mode)).Select<StorageScenario, int>((Func<StorageScenario, int>)(x => x.Number)).Select<int, string>((Func<int, string>)(x => x.ToString())).ToArray<string>());
+                this.ComboBoxActivationScenario.Items.AddRange(this.Storage.GetScenarios().Where(x => x.Mode).Select(x => x.Number).Select(x => x.ToString()).ToArray());
             this.ComboBoxActivationScenario.ResumeLayout();
             // After the refill nothing is selected, so the handler receives -1 for the scenario
             // index.
@@ -371,7 +356,7 @@ namespace Info
             string comboboxText = senderComboBox.SelectedItem as string;
             // Single throws if the selected text matches no title or several titles. The same
             // holds for the parity and stop-bit handlers.
-            KeyValuePair<int, string> keyValuePair = UserInterfaceTokens.BaudrateTitles.Single<KeyValuePair<int, string>>((Func<KeyValuePair<int, string>, bool>)(x => x.Value == comboboxText));
+            KeyValuePair<int, string> keyValuePair = UserInterfaceTokens.BaudrateTitles.Single(x => x.Value == comboboxText);
             this.Storage.Connection.Baudrate = keyValuePair.Key;
         }
 
@@ -381,7 +366,7 @@ namespace Info
                 return;
             ComboBox senderComboBox = sender as ComboBox;
             string comboboxText = senderComboBox.SelectedItem as string;
-            KeyValuePair<Parity, string> keyValuePair = UserInterfaceTokens.ParityTitles.Single<KeyValuePair<Parity, string>>((Func<KeyValuePair<Parity, string>, bool>)(x => x.Value == comboboxText));
+            KeyValuePair<Parity, string> keyValuePair = UserInterfaceTokens.ParityTitles.Single(x => x.Value == comboboxText);
             this.Storage.Connection.Parity = keyValuePair.Key;
         }
 
@@ -391,37 +376,35 @@ namespace Info
                 return;
             ComboBox senderComboBox = sender as ComboBox;
             string comboboxText = senderComboBox.SelectedItem as string;
-            KeyValuePair<StopBits, string> keyValuePair = UserInterfaceTokens.StopBitsTitles.Single<KeyValuePair<StopBits, string>>((Func<KeyValuePair<StopBits, string>, bool>)(x => x.Value == comboboxText));
+            KeyValuePair<StopBits, string> keyValuePair = UserInterfaceTokens.StopBitsTitles.Single(x => x.Value == comboboxText);
             this.Storage.Connection.StopBits = keyValuePair.Key;
         }
 
         private void ButtonImageUp_Click(object sender, EventArgs e)
         {
-            object obj;
-            if (!((obj = (this.dataGridViewImages.CurrentRow ?? throw new ArgumentNullException()).Cells["ImageId"].Value) is Guid))
+            if (!((this.dataGridViewImages.CurrentRow ?? throw new ArgumentNullException()).Cells["ImageId"].Value is Guid currImageId))
                 return;
-            Guid currImageId = (Guid)obj;
             // The images are taken in storage order, and the first one is treated as the one
             // numbered lowest.
-            StorageImage[] array = this.Storage.GetImages()?.ToArray<StorageImage>() ?? new StorageImage[0];
-            StorageImage storageImage1 = ((IEnumerable<StorageImage>)array).FirstOrDefault<StorageImage>();
-            StorageImage storageImage2 = ((IEnumerable<StorageImage>)array).SingleOrDefault<StorageImage>((Func<StorageImage, bool>)(x => ((StorageEntity)x).Id == currImageId));
+            StorageImage[] images = this.Storage.GetImages()?.ToArray() ?? new StorageImage[0];
+            StorageImage firstImage = images.FirstOrDefault();
+            StorageImage currImage = images.SingleOrDefault(x => x.Id == currImageId);
             // Nothing happens if the id is unknown, there are no images, or the image is already
             // first.
-            if (storageImage2 == null || storageImage1 == null || ((StorageEntity)storageImage2).Id == ((StorageEntity)storageImage1).Id)
+            if (currImage == null || firstImage == null || currImage.Id == firstImage.Id)
                 return;
-            int currImageIndex = storageImage2.Number;
-            int prevImageIndex = currImageIndex - 1;
+            int currImageNumber = currImage.Number;
+            int prevImageNumber = currImageNumber - 1;
             // The neighbour is found by number, so numbers must be consecutive for it to exist.
-            StorageImage editImage = this.Storage.GetImageByNumber(prevImageIndex);
-            storageImage2.SetNumber(prevImageIndex);
-            editImage.SetNumber(currImageIndex);
+            StorageImage prevImage = this.Storage.GetImageByNumber(prevImageNumber);
+            currImage.SetNumber(prevImageNumber);
+            prevImage.SetNumber(currImageNumber);
             this.dataGridViewImages.Invalidate(true);
             // The action grid is redrawn as well, because actions that show images may display the
             // numbers that were just swapped.
             this.dataGridViewActions.Invalidate();
             // The moved image stays active.
-            this.Storage.SetActiveImage(storageImage2, true);
+            this.Storage.SetActiveImage(currImage, true);
             this.UpdateImageButtonStates(this.Storage);
         }
     }
