@@ -204,7 +204,6 @@ namespace Info
 
             /* --- Вход в сервисный режим --- 
              */
-            progressPercentage = 0;
             ReportProgress(progressPercentage, new ChangedArg
             {
                 Messages = new String[]
@@ -217,8 +216,8 @@ namespace Info
             });
             // Service mode must be entered before the image address is written and the image is
             // read.
-            Tuple<bool, String> enterServcieResult = await Storage.EnterServiceModeAsync(tranceiver);
-            if (!enterServcieResult.Item1)
+            Tuple<bool, String> enterServiceResult = await Storage.EnterServiceModeAsync(tranceiver);
+            if (!enterServiceResult.Item1)
             {
                 // On a failed entry the code still asks the device to leave service mode, so it is
                 // not left half switched.
@@ -362,7 +361,6 @@ namespace Info
             List<Byte[]> chunks = new List<byte[]>();
 
             /* --- Чанк-считывание --- */
-            int progressPercent = 0;
             int readBytesCount = 0;
             for (int chunkIndex = 0; chunkIndex < chunkSizes.Length; ++chunkIndex)
             {
@@ -423,15 +421,14 @@ namespace Info
 
                 // Progress is based on the chunk count, not the byte count. For example, with 4
                 // chunks it reports 25, 50, 75 and 100.
-                int overralPercent = ((1 + chunkIndex) * 100) / chunkCount;
-                progressPercent = overralPercent;
+                int overallPercent = ((1 + chunkIndex) * 100) / chunkCount;
 
-                ReportProgress(overralPercent, new ChangedArg
+                ReportProgress(overallPercent, new ChangedArg
                 {
                     Messages = new string[]
                     {
                          $"Считывание конфигурации ...",
-                         $"{Properties.Resources.TotalDone} {progressPercent} %",
+                         $"{Properties.Resources.TotalDone} {overallPercent} %",
                          $"Считано {readBytesCount.ToThousandSepatedString()} байт из {payloadSize.ToThousandSepatedString()}"
                     },
                     TotalByteCount = payloadSize,

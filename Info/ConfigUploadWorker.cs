@@ -209,8 +209,8 @@ namespace Info
                 },
                 Elapsed = stopWatch.Elapsed
             });
-            Tuple<bool, String> enterServcieResult = await Storage.EnterServiceModeAsync(tranceiver);
-            if (!enterServcieResult.Item1)
+            Tuple<bool, String> enterServiceResult = await Storage.EnterServiceModeAsync(tranceiver);
+            if (!enterServiceResult.Item1)
             {
                 await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
@@ -342,14 +342,14 @@ namespace Info
                 writtenBytesCount += chunk.Length;
                 address += chunk.Length;
 
-                int overralPercent = ((1 + chunkIndex) * 100) / chunkCount;
+                int overallPercent = ((1 + chunkIndex) * 100) / chunkCount;
 
-                ReportProgress(overralPercent, new ChangedArg
+                ReportProgress(overallPercent, new ChangedArg
                 {
                     Messages = new string[]
                     {
                          $"Запись конфигурации ...",
-                         $"{Properties.Resources.TotalDone} {overralPercent} %",
+                         $"{Properties.Resources.TotalDone} {overallPercent} %",
                          $"Записано {writtenBytesCount.ToThousandSepatedString()} байт из {totalSize.ToThousandSepatedString()}"
                     },
                     Elapsed = stopWatch.Elapsed

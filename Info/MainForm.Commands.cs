@@ -123,7 +123,7 @@ namespace Info
 					ModbusSettings.SlaveAddress = settings.SlaveAddress;
 					// The combo box index is the slave address minus one, so its items are assumed
 					// to start at address 1 and follow in order.
-					toolStripComboBoxSlaveAddress.SelectedIndex = settings.SlaveAddress - 1;
+					toolStripComboBoxSlaveAddress.SelectedIndex = settings.SlaveAddress - ModBus.MinSlaveAddress;
 				}
 			}
 		}
@@ -274,9 +274,9 @@ namespace Info
 			var scenarioId = (Guid)currentRow.Cells["ScenarioId"].Value;
 			var scenario = Storage.Scenarios.Single(x => x.Id == scenarioId);
 
-			// The action count per scenario is capped by DeviceSettings.ScenarioTitleLen. Extra
+			// The action count per scenario is capped by DeviceSettings.DeviceActionCount. Extra
 			// adds are ignored silently.
-			if (scenario.Actions.Count >= DeviceSettings.ScenarioTitleLen)
+			if (scenario.Actions.Count >= DeviceSettings.DeviceActionCount)
 			{
 				return;
 			}
@@ -431,9 +431,7 @@ namespace Info
 		{
 			dataGridViewImages.Select();
 
-			var dataGrid = dataGridViewImages;
-			var currRow = dataGrid.CurrentRow ?? throw new ArgumentNullException();
-			var cellNumber = currRow.Cells["ImageNumber"];
+			var currRow = dataGridViewImages.CurrentRow ?? throw new ArgumentNullException();
 
 			// The image is found by grid row position. This relies on GetImages returning images
 			// in the same order as the rows.
@@ -457,12 +455,8 @@ namespace Info
 				// row objects are gone.
 				foreach (DataGridViewRow row in dataGridViewImages.Rows)
 				{
-					object cellId;
-
-					if ((cellId = row.Cells["ImageId"].Value) is Guid)
+					if (row.Cells["ImageId"].Value is Guid id)
 					{
-						var id = (Guid)cellId;
-
 						if (id == imageItem.Id)
 						{
 							dataGridViewImages.CurrentCell = row.Cells["ImageNumber"];
@@ -484,8 +478,6 @@ namespace Info
 				var scenario = Storage.Scenarios.Single(x => x.Id == scenarioId);
 
 				var currNumber = scenario.Number;
-				var currMode = scenario.Mode;
-				var currName = scenario.Name;
 
 				// The free scenario numbers are 1..DeviceScenarioCount minus those in use, plus
 				// the scenario's own number. The scenario can therefore keep its current number.
@@ -531,12 +523,8 @@ namespace Info
 					// a changed number may move the row.
 					foreach (DataGridViewRow row in dataGridViewScenarios.Rows)
 					{
-						object cellId;
-
-						if ((cellId = row.Cells["ScenarioId"].Value) is Guid)
+						if (row.Cells["ScenarioId"].Value is Guid id)
 						{
-							var id = (Guid)cellId;
-
 							if (id == scenarioId)
 							{
 								dataGridViewScenarios.CurrentCell = row.Cells["ScenarioNumber"];
@@ -643,9 +631,9 @@ namespace Info
 			{
 				try
 				{
-					var toolsStripItem = (ToolStripComboBox) sender;
+					var comboBox = (ToolStripComboBox) sender;
 
-					PortName = toolsStripItem.SelectedItem.ToString();
+					PortName = comboBox.SelectedItem.ToString();
 				}
 				catch(Exception ex)
 				{

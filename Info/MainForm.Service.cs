@@ -23,16 +23,16 @@ namespace Info
             // not a Guid is ignored.
             if ((dataGridViewImages.CurrentRow ?? throw new ArgumentNullException()).Cells["ImageId"].Value is Guid currImageId)
             {
-                StorageImage[] lastIndex = Storage.GetImages()?.ToArray() ?? new StorageImage[] {};
+                StorageImage[] images = Storage.GetImages()?.ToArray() ?? new StorageImage[] {};
 
-                var currItem = lastIndex.LastOrDefault();
-                var currStorageImage = lastIndex.SingleOrDefault(x => x.Id == currImageId);
+                var lastImage = images.LastOrDefault();
+                var currStorageImage = images.SingleOrDefault(x => x.Id == currImageId);
                 if (currStorageImage != null)
                 {
                     // The last image in storage order cannot move further down. The image moving
                     // down takes number + 1, and the image that held number + 1 takes the old
                     // number, so the numbers stay a contiguous set.
-                    if ((currImageId != currItem?.Id) )
+                    if ((currImageId != lastImage?.Id) )
                     {
                         int currNumber = currStorageImage.Number;
                         int newCurrNumber = currNumber + 1;
@@ -192,10 +192,10 @@ namespace Info
 
                             // Success is reported only after the port closes cleanly. A close
                             // failure overrides the launch result.
-                            var tuple = tranceiver.Close();
-                            if (!tuple.Item1)
+                            var closeResult = tranceiver.Close();
+                            if (!closeResult.Item1)
                             {
-                                var message = tuple.Item2;
+                                var message = closeResult.Item2;
                                 if (!string.IsNullOrWhiteSpace(message))
                                 {
                                     if (!string.IsNullOrWhiteSpace(message))
@@ -367,15 +367,15 @@ namespace Info
                     var primaryRegisterScenario = deviceStatusRegisters[1];
                     var primaryRegisterConfiguration = deviceStatusRegisters[6];
 
-                    List<Tuple<string, string>> deviceDescriuption = new List<Tuple<string, string>>();
-                    deviceDescriuption.Add(new Tuple<string, string>("Размер встроенной пямяти", free_memory.ToThousandSepatedString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Физический размер светового поля - количество столбцов", real_width.ToString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Физический размер светового поля - количество строк", real_height.ToString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Виртуальный размер светового поля - количество столбцов", width.ToString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Виртуальный размер светового поля - количество строк", height.ToString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Максимальное количество изображений", max_images.ToString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Максимальное количество сценариев", max_scenarios.ToString()));
-                    deviceDescriuption.Add(new Tuple<string, string>("Максимальное количество команд в сценарии", max_scenario_size_macro.ToString()));
+                    List<Tuple<string, string>> deviceDescription = new List<Tuple<string, string>>();
+                    deviceDescription.Add(new Tuple<string, string>("Размер встроенной пямяти", free_memory.ToThousandSepatedString()));
+                    deviceDescription.Add(new Tuple<string, string>("Физический размер светового поля - количество столбцов", real_width.ToString()));
+                    deviceDescription.Add(new Tuple<string, string>("Физический размер светового поля - количество строк", real_height.ToString()));
+                    deviceDescription.Add(new Tuple<string, string>("Виртуальный размер светового поля - количество столбцов", width.ToString()));
+                    deviceDescription.Add(new Tuple<string, string>("Виртуальный размер светового поля - количество строк", height.ToString()));
+                    deviceDescription.Add(new Tuple<string, string>("Максимальное количество изображений", max_images.ToString()));
+                    deviceDescription.Add(new Tuple<string, string>("Максимальное количество сценариев", max_scenarios.ToString()));
+                    deviceDescription.Add(new Tuple<string, string>("Максимальное количество команд в сценарии", max_scenario_size_macro.ToString()));
 
                     // Any nonzero value in the status or configuration register is treated as an
                     // error. No individual bits are decoded.
@@ -389,7 +389,7 @@ namespace Info
                    
                     };
 
-                    using (FormDiagnostic dialog = new FormDiagnostic(deviceDescriuption.ToArray(), primaryRegister.ToArray()))
+                    using (FormDiagnostic dialog = new FormDiagnostic(deviceDescription.ToArray(), primaryRegister.ToArray()))
                     {
                         dialog.ShowDialog();
                     }
@@ -426,8 +426,7 @@ namespace Info
                     using (SaveFileDialog dialog = new SaveFileDialog())
                     {
                         dialog.Filter = "Bin files (*.bin)|*.bin";
-                        var dialogUse = dialog.ShowDialog();
-                        if (dialogUse == DialogResult.OK)
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             File.WriteAllBytes(dialog.FileName, SnapshotDownloadWorker.Snapshot);
                         }
@@ -497,8 +496,7 @@ namespace Info
             {
                 return;
             }
-            var newStoage = e.Result as Storage;
-            UpdateUserInterface(Storage = newStoage);
+            UpdateUserInterface(Storage = e.Result as Storage);
         }
 
         private void DataGridViewActions_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
@@ -549,11 +547,11 @@ namespace Info
             toolStripComboBoxSlaveAddress.Items.Clear();
             // Slave addresses 1 to 247 are offered, so list index = address - 1. SlaveAddress must
             // be in that range, or setting SelectedIndex throws.
-            toolStripComboBoxSlaveAddress.Items.AddRange(Enumerable.Range(1, 247).Select(x => x.ToString()).ToArray());
-            toolStripComboBoxSlaveAddress.SelectedIndex = SlaveAddress - 1;
+            toolStripComboBoxSlaveAddress.Items.AddRange(Enumerable.Range(ModBus.MinSlaveAddress, ModBus.MaxSlaveAddress - ModBus.MinSlaveAddress + 1).Select(x => x.ToString()).ToArray());
+            toolStripComboBoxSlaveAddress.SelectedIndex = SlaveAddress - ModBus.MinSlaveAddress;
 
             ComboBoxActivationMode.Items.Clear();
-            ComboBoxActivationMode.Items.AddRange(UserInterfaceTokens.ActivationTypesTitles.Select(x => (object)x.Value).ToArray());
+            ComboBoxActivationMode.Items.AddRange(UserInterfaceTokens.ActivationTypesTitles.Select(x => x.Value).ToArray());
 
             ComboBoxActivationScenario.Items.Clear();
             ComboBoxActivationScenario.Items.AddRange(Storage.Scenarios.Select(x => x.Number).Cast<object>().ToArray());

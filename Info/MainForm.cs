@@ -355,15 +355,10 @@ namespace Info
             dataGridViewActions.RowCount = actions.Length;
             dataGridViewActions.ResumeLayout();
 
-            var buttonRemoveAction = this.buttonRemoveAction;
-            var buttonEditAction = this.buttonEditAction;
-            var buttonMoveActionDown = this.buttonMoveActionDown;
-            var buttonMoveActionUp = this.buttonMoveActionUp;
             buttonMoveActionUp.Enabled = buttonMoveActionDown.Enabled =
                 buttonRemoveAction.Enabled = buttonEditAction.Enabled =
                     actions.Length != 0;
 
-            var buttonCreateAction = this.buttonCreateAction;
             // Action creation is limited by DeviceActionCount, as in UpdateActionButtonStates.
             buttonCreateAction.Enabled = actions.Length < DeviceSettings.DeviceActionCount;
         }
@@ -454,7 +449,7 @@ namespace Info
                         // After a successful upload the snapshot is written to the working
                         // directory, named after the current date and time to the second, so a
                         // later upload does not replace an earlier one.
-                        File.WriteAllBytes(DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + "." + "bin", result.Snapshot);
+                        File.WriteAllBytes(DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".bin", result.Snapshot);
                     }
                     else
                     {

@@ -206,8 +206,8 @@ namespace Info
                 },
                 Elapsed = stopWatch.Elapsed
             });
-            var enterServcieResult = await Storage.EnterServiceModeAsync(tranceiver);
-            if (!enterServcieResult.Item1)
+            var enterServiceResult = await Storage.EnterServiceModeAsync(tranceiver);
+            if (!enterServiceResult.Item1)
             {
                 await Storage.LeaveServiceModeAsync(tranceiver);
                 tranceiver.Close();
@@ -311,11 +311,10 @@ namespace Info
 
                 // The value is widened to long before multiplying by 100 so large flash sizes do
                 // not overflow Int32.
-                int overralPercent = (int)((long)flashAddress * 100 / flashSize);
-                int progressPercent = overralPercent;
+                int overallPercent = (int)((long)flashAddress * 100 / flashSize);
 
                 ReportProgress(
-                    overralPercent,
+                    overallPercent,
                     new SnapshotDownloadWorker.ChangedArg()
                     {
                         TotalByteCount = flashSize,
@@ -323,7 +322,7 @@ namespace Info
                         Messages = new String[]
                         {
                              $"Считывание образа ...",
-                             $"{Properties.Resources.TotalDone} {progressPercent} %",
+                             $"{Properties.Resources.TotalDone} {overallPercent} %",
                              $"Считано {flashAddress.ToThousandSepatedString()} байт из {flashSize.ToThousandSepatedString()}",
                              $"Прошло времени: {stopWatch.Elapsed}",
                         },
