@@ -223,8 +223,7 @@ namespace Info
 						// Reads the current row of the image grid, so the grid must already hold
 						// rows and a current cell; the imageList.Length check guards only the
 						// empty case.
-						var index2 = dataGridViewImages.CurrentCell.RowIndex;
-						var image = Storage.Images.Skip(index2).First();
+						var image = Storage.Images.Skip(dataGridViewImages.CurrentCell.RowIndex).First();
 
 						buttonSave.Enabled = true;
 					}
@@ -288,8 +287,7 @@ namespace Info
 			// state.
 			if (StorageAction.ActivationTypesTitles.Skip(index).First().Key == ActionType.ShowImage) // ShowImage (1)
 			{
-				var index2 = e.RowIndex;
-				var image = Storage.Images.Skip(index2).First();
+				var image = Storage.Images.Skip(e.RowIndex).First();
 
 				buttonSave.Enabled = true;
 			}

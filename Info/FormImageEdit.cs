@@ -49,7 +49,7 @@ namespace Info
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemShiftRight;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemShiftUp;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDown;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemShiftDown;
 
 		//Образ
 		private Bitmap Bitmap
@@ -121,7 +121,7 @@ namespace Info
 			{
 				FileLogger.GetInstance("primary.log").Log("Image == null");
 			}
-			int n = 12;
+			int spacing = 12;
 
 			int DeviceLedsHorizontalNumber = DeviceSettings.DeviceImageWidth;
 			int DeviceLedsVerticalNumber = DeviceSettings.DeviceImageHeight;
@@ -139,7 +139,7 @@ namespace Info
 			pictureBoxCanvas.Left = Padding.Left;
 
 			hScrollBarImage.Width = pictureBoxCanvas.Width;
-			hScrollBarImage.Top = pictureBoxCanvas.Bottom + n;
+			hScrollBarImage.Top = pictureBoxCanvas.Bottom + spacing;
 			hScrollBarImage.Left = pictureBoxCanvas.Left;
 
 			hScrollBarImage.Minimum = 0;
@@ -152,30 +152,30 @@ namespace Info
 			// reach that value.
 			hScrollBarImage.Maximum = (Image?.Width??DeviceLedsHorizontalNumber) - DeviceLedsHorizontalNumber;
 
-			groupBoxColor.Left = pictureBoxCanvas.Right + n;
+			groupBoxColor.Left = pictureBoxCanvas.Right + spacing;
 
 			labelImageWidth.Left = pictureBoxCanvas.Left;
-			labelImageWidth.Top = hScrollBarImage.Bottom + n;
+			labelImageWidth.Top = hScrollBarImage.Bottom + spacing;
 
-			nudImageWidth.Left = labelImageWidth.Right +n;
+			nudImageWidth.Left = labelImageWidth.Right +spacing;
 			nudImageWidth.Top = labelImageWidth.Top;
 			nudImageWidth.Width = groupBoxColor.Width;
 			// Setting Value here raises ValueChanged. That handler does nothing until Ready is
 			// true, and Ready is set only after the first layout in Shown.
 			nudImageWidth.Value = Image?.Width??DeviceLedsHorizontalNumber;
 
-			groupBoxColor.Top = hScrollBarImage.Bottom + n;
+			groupBoxColor.Top = hScrollBarImage.Bottom + spacing;
 			groupBoxColor.Left = hScrollBarImage.Right - groupBoxColor.Width;
 			FileLogger.GetInstance("primary.log").Log("FormResizeHandler is closed");
 		}
 
-		private void FormImage_Load(object sender, EventArgs e)
+		private void FormImageEdit_Load(object sender, EventArgs e)
 		{
 			FileLogger.GetInstance("primary.log").Log("FormImageEdit_Load is started");
 			FileLogger.GetInstance("primary.log").Log("FormImageEdit_Load is closed");
 		}
 
-		private void FormImage_Resize(object sender, EventArgs e)
+		private void FormImageEdit_Resize(object sender, EventArgs e)
 		{
 			FileLogger.GetInstance("primary.log").Log("FormImageEdit_Resize is started");
 			if (Ready)
@@ -186,7 +186,7 @@ namespace Info
 			FileLogger.GetInstance("primary.log").Log("FormImageEdit_Resize is closed");
 		}
 
-		private void PictureBoxImage_Paint(object sender, PaintEventArgs e)
+		private void PictureBoxCanvas_Paint(object sender, PaintEventArgs e)
 		{
 			if (Ready)
 			{
@@ -231,7 +231,7 @@ namespace Info
 			}
 		}
 
-		private void PictureBoxImage_MouseDown(object sender, MouseEventArgs e)
+		private void PictureBoxCanvas_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (Ready)
 			{
@@ -253,7 +253,7 @@ namespace Info
 			}
 		}
 
-		private void PictureBoxImage_MouseUp(object sender, MouseEventArgs e)
+		private void PictureBoxCanvas_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (Ready)
 			{
@@ -262,7 +262,7 @@ namespace Info
 				CanvasPenState = false;
 			}
 		}
-		private void PictureBoxImage_MouseMove(object sender, MouseEventArgs e)
+		private void PictureBoxCanvas_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (Ready)
 			{
@@ -365,12 +365,12 @@ namespace Info
 			if (Ready)
 			{
 				//Новый машинный образ
-				int num = (int)nudImageWidth.Value;
+				int width = (int)nudImageWidth.Value;
 				int height = DeviceSettings.DeviceImageHeight;
 				
                 // The lowest width in nudImageWidth is 56, and the maximum is this width less the
                 // device width.
-                int scrollMax = num - DeviceSettings.DeviceImageWidth;
+                int scrollMax = width - DeviceSettings.DeviceImageWidth;
                 // The value is clamped before the maximum is lowered, so the shown window stays
                 // inside the new width.
                 hScrollBarImage.Value = Math.Min(hScrollBarImage.Value, scrollMax);
@@ -379,7 +379,7 @@ namespace Info
 				// The new bitmap is cleared to black and the old one is copied to its top-left
 				// corner. Widening adds black columns on the right; narrowing cuts columns off the
 				// right.
-				Bitmap newbmp = new Bitmap(num, height);
+				Bitmap newbmp = new Bitmap(width, height);
 				using (Graphics gr = Graphics.FromImage(newbmp))
 				{
 					gr.Clear(Color.Black);
@@ -430,14 +430,14 @@ namespace Info
 					// The loaded image is copied into a new Bitmap and the file is released. It is
 					// accepted only when both sides are within the device minima and maxima; other
 					// sizes are shown as an error and the current picture stays.
-					Bitmap oldbmp;
+					Bitmap loadedbmp;
 					using (var file = Image.FromFile(openFileDialog.FileName))
 					{
-						oldbmp = new Bitmap(file);
+						loadedbmp = new Bitmap(file);
 					}
-					if (oldbmp.Width >= imageWidth && oldbmp.Width <= imageMaxWidth && oldbmp.Height >= DeviceSettings.DeviceImageHeight && oldbmp.Height <= imageMaxHeight)
+					if (loadedbmp.Width >= imageWidth && loadedbmp.Width <= imageMaxWidth && loadedbmp.Height >= DeviceSettings.DeviceImageHeight && loadedbmp.Height <= imageMaxHeight)
 					{
-						Bitmap = oldbmp;
+						Bitmap = loadedbmp;
 						// This raises ValueChanged when Ready is true. That handler rebuilds
 						// Bitmap at the same width and copies the loaded picture into it.
 						nudImageWidth.Value = Bitmap.Width;
@@ -450,7 +450,7 @@ namespace Info
 					}
 					else
 					{
-						MessageBox.Show(string.Format("Недопустимый размер: {0}x{1}", oldbmp.Width, oldbmp.Height));
+						MessageBox.Show(string.Format("Недопустимый размер: {0}x{1}", loadedbmp.Width, loadedbmp.Height));
 					}
 				}
 			}
@@ -719,7 +719,7 @@ namespace Info
 			}
 		}
 
-		private void ToolStripMenuItemDown_Click(object sender, EventArgs e)
+		private void ToolStripMenuItemShiftDown_Click(object sender, EventArgs e)
 		{
 			if (Ready)
 			{
@@ -776,12 +776,12 @@ namespace Info
 					//Новый распространяемый диапазон
 					HashSet<Point> distrib = new HashSet<Point>();
 
-					int Width = Bitmap.Width;
-					int Height = Bitmap.Height;
+					int width = Bitmap.Width;
+					int height = Bitmap.Height;
 					
 					// The fill works on a clone, and Bitmap is replaced only after all points are
 					// coloured.
-					var bc = Bitmap.Clone(new Rectangle(0,0,Width,Height),Bitmap.PixelFormat);
+					var bc = Bitmap.Clone(new Rectangle(0,0,width,height),Bitmap.PixelFormat);
 					
 					//Изменили цвет изображения в точке pытым карандашом
 					bc.SetPixel(p.X,p.Y,CanvasPenColor);
@@ -804,42 +804,42 @@ namespace Info
 							int yb = letter.Y - 1;
 							int yt = letter.Y + 1;
 
-							Point ps;
-							Point ds;
-							Point ls;
-							Point rs;
+							Point leftPoint;
+							Point downPoint;
+							Point upPoint;
+							Point rightPoint;
 							
-							ps = new Point(xl,letter.Y);
-							rs = new Point(xr,letter.Y);
-							ls = new Point(letter.X,yb);
-							ds = new Point(letter.X,yt);
+							leftPoint = new Point(xl,letter.Y);
+							rightPoint = new Point(xr,letter.Y);
+							upPoint = new Point(letter.X,yb);
+							downPoint = new Point(letter.X,yt);
 
 							//Вверх
 							if (yb >= 0 && (bc.GetPixel(letter.X, yb) == sourceColor))
 							{
-								if (!distributed.Contains(ls))
-									distrib.Add(ls);
+								if (!distributed.Contains(upPoint))
+									distrib.Add(upPoint);
 							}
 
 							//Вниз
-							if (yt < Height && bc.GetPixel(letter.X, yt) == sourceColor)
+							if (yt < height && bc.GetPixel(letter.X, yt) == sourceColor)
 							{
-								if (!distributed.Contains(ds))
-									distrib.Add(ds);
+								if (!distributed.Contains(downPoint))
+									distrib.Add(downPoint);
 							}
 
 							//Влево
 							if (xl >= 0 && bc.GetPixel(xl, letter.Y) == sourceColor)
 							{
-								if (!distributed.Contains(ps))
-									distrib.Add(ps);
+								if (!distributed.Contains(leftPoint))
+									distrib.Add(leftPoint);
 							}
 
 							//Вправо
-							if (xr < Width && bc.GetPixel(xr, letter.Y) == sourceColor)
+							if (xr < width && bc.GetPixel(xr, letter.Y) == sourceColor)
 							{
-								if (!distributed.Contains(rs))
-									distrib.Add(rs);
+								if (!distributed.Contains(rightPoint))
+									distrib.Add(rightPoint);
 							}
 						}
 						// The new points become the next pass and are marked as visited in the
@@ -919,7 +919,7 @@ namespace Info
 			this.toolStripMenuItemShiftRight = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStripMenuItemShiftUp = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItemDown = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItemShiftDown = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemRotate = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemRotateLeft = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemRotateRight = new System.Windows.Forms.ToolStripMenuItem();
@@ -952,11 +952,11 @@ namespace Info
 			this.pictureBoxCanvas.Size = new System.Drawing.Size(628, 369);
 			this.pictureBoxCanvas.TabIndex = 0;
 			this.pictureBoxCanvas.TabStop = false;
-			this.pictureBoxCanvas.Paint += new System.Windows.Forms.PaintEventHandler(this.PictureBoxImage_Paint);
+			this.pictureBoxCanvas.Paint += new System.Windows.Forms.PaintEventHandler(this.PictureBoxCanvas_Paint);
 			this.pictureBoxCanvas.MouseClick += new System.Windows.Forms.MouseEventHandler(this.PictureBoxCanvas_MouseClick);
-			this.pictureBoxCanvas.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PictureBoxImage_MouseDown);
-			this.pictureBoxCanvas.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PictureBoxImage_MouseMove);
-			this.pictureBoxCanvas.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PictureBoxImage_MouseUp);
+			this.pictureBoxCanvas.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PictureBoxCanvas_MouseDown);
+			this.pictureBoxCanvas.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PictureBoxCanvas_MouseMove);
+			this.pictureBoxCanvas.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PictureBoxCanvas_MouseUp);
 			// 
 			// hScrollBarImage
 			// 
@@ -1220,7 +1220,7 @@ namespace Info
             this.toolStripMenuItemShiftRight,
             this.toolStripSeparator4,
             this.toolStripMenuItemShiftUp,
-            this.toolStripMenuItemDown});
+            this.toolStripMenuItemShiftDown});
 			this.toolStripMenuItemShift.Name = "toolStripMenuItemShift";
 			this.toolStripMenuItemShift.Size = new System.Drawing.Size(51, 20);
 			this.toolStripMenuItemShift.Text = "Сдвиг";
@@ -1251,12 +1251,12 @@ namespace Info
 			this.toolStripMenuItemShiftUp.Text = "Вверх";
 			this.toolStripMenuItemShiftUp.Click += new System.EventHandler(this.ToolStripMenuItemShiftUp_Click);
 			// 
-			// toolStripMenuItemDown
+			// toolStripMenuItemShiftDown
 			// 
-			this.toolStripMenuItemDown.Name = "toolStripMenuItemDown";
-			this.toolStripMenuItemDown.Size = new System.Drawing.Size(114, 22);
-			this.toolStripMenuItemDown.Text = "Вниз";
-			this.toolStripMenuItemDown.Click += new System.EventHandler(this.ToolStripMenuItemDown_Click);
+			this.toolStripMenuItemShiftDown.Name = "toolStripMenuItemShiftDown";
+			this.toolStripMenuItemShiftDown.Size = new System.Drawing.Size(114, 22);
+			this.toolStripMenuItemShiftDown.Text = "Вниз";
+			this.toolStripMenuItemShiftDown.Click += new System.EventHandler(this.ToolStripMenuItemShiftDown_Click);
 			// 
 			// toolStripMenuItemRotate
 			// 
@@ -1319,9 +1319,9 @@ namespace Info
 			this.Padding = new System.Windows.Forms.Padding(12, 6, 12, 12);
 			this.Text = "Редактор изображений";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.FormImage_Load);
+			this.Load += new System.EventHandler(this.FormImageEdit_Load);
 			this.Shown += new System.EventHandler(this.FormImageEdit_Shown);
-			this.Resize += new System.EventHandler(this.FormImage_Resize);
+			this.Resize += new System.EventHandler(this.FormImageEdit_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxCanvas)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudImageWidth)).EndInit();
 			this.groupBoxColor.ResumeLayout(false);
