@@ -240,7 +240,7 @@ namespace Info
             int address = 0;
             /* --- Указываем адрес образа для последующего чтения --- 
              */
-            Tuple<bool, String> setAddressResult = await Storage.WriteDowbleWordAsync(
+            Tuple<bool, String> setAddressResult = await Storage.WriteDoubleWordAsync(
                 tranceiver,
                 30000,
                 (uint)address);
@@ -429,7 +429,7 @@ namespace Info
                     {
                          $"Считывание конфигурации ...",
                          $"{Properties.Resources.TotalDone} {overallPercent} %",
-                         $"Считано {readBytesCount.ToThousandSepatedString()} байт из {payloadSize.ToThousandSepatedString()}"
+                         $"Считано {readBytesCount.ToThousandSeparatedString()} байт из {payloadSize.ToThousandSeparatedString()}"
                     },
                     TotalByteCount = payloadSize,
                     ByteCount = readBytesCount,

@@ -260,7 +260,7 @@ namespace Info
             int address = 0;
             /* --- Указываем адрес образа для последующей записи --- 
              */
-            Tuple<bool, String> setAddressResult = await Storage.WriteDowbleWordAsync(
+            Tuple<bool, String> setAddressResult = await Storage.WriteDoubleWordAsync(
                 tranceiver,
                 30000,
                 (uint)address);
@@ -350,7 +350,7 @@ namespace Info
                     {
                          $"Запись конфигурации ...",
                          $"{Properties.Resources.TotalDone} {overallPercent} %",
-                         $"Записано {writtenBytesCount.ToThousandSepatedString()} байт из {totalSize.ToThousandSepatedString()}"
+                         $"Записано {writtenBytesCount.ToThousandSeparatedString()} байт из {totalSize.ToThousandSeparatedString()}"
                     },
                     Elapsed = stopWatch.Elapsed
                 });

@@ -368,7 +368,7 @@ namespace Info
                     var primaryRegisterConfiguration = deviceStatusRegisters[6];
 
                     List<Tuple<string, string>> deviceDescription = new List<Tuple<string, string>>();
-                    deviceDescription.Add(new Tuple<string, string>("Размер встроенной пямяти", free_memory.ToThousandSepatedString()));
+                    deviceDescription.Add(new Tuple<string, string>("Размер встроенной пямяти", free_memory.ToThousandSeparatedString()));
                     deviceDescription.Add(new Tuple<string, string>("Физический размер светового поля - количество столбцов", real_width.ToString()));
                     deviceDescription.Add(new Tuple<string, string>("Физический размер светового поля - количество строк", real_height.ToString()));
                     deviceDescription.Add(new Tuple<string, string>("Виртуальный размер светового поля - количество столбцов", width.ToString()));

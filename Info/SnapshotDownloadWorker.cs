@@ -227,7 +227,7 @@ namespace Info
             /* --- Указываем адрес образа с которого будем читать ---
              */
             int flashAddress = 0;
-            Tuple<bool, String> setAddressResult = await Storage.WriteDowbleWordAsync(
+            Tuple<bool, String> setAddressResult = await Storage.WriteDoubleWordAsync(
                 tranceiver,
                 30000,
                 (uint)flashAddress);
@@ -323,7 +323,7 @@ namespace Info
                         {
                              $"Считывание образа ...",
                              $"{Properties.Resources.TotalDone} {overallPercent} %",
-                             $"Считано {flashAddress.ToThousandSepatedString()} байт из {flashSize.ToThousandSepatedString()}",
+                             $"Считано {flashAddress.ToThousandSeparatedString()} байт из {flashSize.ToThousandSeparatedString()}",
                              $"Прошло времени: {stopWatch.Elapsed}",
                         },
                         Elapsed = stopWatch.Elapsed

@@ -148,13 +148,13 @@ namespace InfoLib.ConfigStorage
                 var activationScenarioNumber = this.Activation.ScenarioNumber;
                 // Scenario numbers are not kept unique elsewhere, so both zero matches and
                 // duplicate matches are checked.
-                var activationScenariesCount = this.Scenarios.Where(x => x.Number == activationScenarioNumber).Count();
+                var activationScenariosCount = this.Scenarios.Where(x => x.Number == activationScenarioNumber).Count();
 
-                if (activationScenariesCount == 0)
+                if (activationScenariosCount == 0)
                 {
                     return new StorageFailure("Конфигурация не содержит активируемого сценария");
                 }
-                else if (activationScenariesCount > 1)
+                else if (activationScenariosCount > 1)
                 {
                     return new StorageFailure("Конфигурация содержит более одного активируемого сценария");
                 }
@@ -1036,7 +1036,7 @@ namespace InfoLib.ConfigStorage
             return result;
         }
 
-        public static async Task<Tuple<bool, string>> WriteDowbleWordAsync(IModbusTranceiver tranceiver, ushort regAddress, uint dwValue)
+        public static async Task<Tuple<bool, string>> WriteDoubleWordAsync(IModbusTranceiver tranceiver, ushort regAddress, uint dwValue)
         {
             // A 32-bit value occupies two registers: the low 16 bits go to regAddress and the high
             // 16 bits to regAddress + 1, each high byte first.

@@ -5,7 +5,7 @@ namespace InfoLib.Helpers
         /// <summary>
         /// The number with its digits grouped by thousands, as the current culture groups them.
         /// </summary>
-        public static string ToThousandSepatedString(this int value)
+        public static string ToThousandSeparatedString(this int value)
         {
             return value.ToString("N0");
         }

@@ -96,11 +96,11 @@ namespace Info.Tests
                 if (preamble != null)
                 {
                     Assert.True((await Storage.EnterServiceModeAsync(tranceiver)).Item1);
-                    Assert.True((await Storage.WriteDowbleWordAsync(tranceiver, 30000, 0)).Item1);
+                    Assert.True((await Storage.WriteDoubleWordAsync(tranceiver, 30000, 0)).Item1);
                     Assert.True((await Storage.WriteBytesAsync(tranceiver, 30001, preamble)).Item1);
                     Assert.True((await Storage.LeaveServiceModeAsync(tranceiver)).Item1);
                 }
-                return (await Storage.WriteDowbleWordAsync(tranceiver, 30000, 0)).Item1;
+                return (await Storage.WriteDoubleWordAsync(tranceiver, 30000, 0)).Item1;
             }
             finally
             {
@@ -161,9 +161,9 @@ namespace Info.Tests
                 Assert.True((await Storage.EnterServiceModeAsync(tranceiver)).Item1);
                 Assert.True((await Storage.EraseChipAsync(tranceiver)).Item1);
                 // 0x1234 written at memory byte 2, then read from byte 0.
-                Assert.True((await Storage.WriteDowbleWordAsync(tranceiver, 30000, 2)).Item1);
+                Assert.True((await Storage.WriteDoubleWordAsync(tranceiver, 30000, 2)).Item1);
                 Assert.True((await Storage.WriteRegValueAsync(tranceiver, 30001, 0x1234)).Item1);
-                Assert.True((await Storage.WriteDowbleWordAsync(tranceiver, 30000, 0)).Item1);
+                Assert.True((await Storage.WriteDoubleWordAsync(tranceiver, 30000, 0)).Item1);
                 Assert.Equal(new ushort[] { 0xFFFF, 0x1234 }, (await Storage.ReadRegistersAsync(tranceiver, 30001, 2)).Item3);
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(3));
             }
