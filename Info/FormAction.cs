@@ -59,7 +59,7 @@ namespace Info
 		{
 			#region Заполняем возможные команды
 			comboBoxActionType.Items.Clear();
-			comboBoxActionType.Items.AddRange(StorageAction.ActivationTypesTitles.Select(x => x.Value).ToArray());
+			comboBoxActionType.Items.AddRange(StorageAction.ActionTypesTitles.Select(x => x.Value).ToArray());
 			comboBoxActionType.SelectedIndex = 0;
 
 			var actions = Scenario.Actions; // список команд активного сценария
@@ -106,10 +106,10 @@ namespace Info
 			if (Action != null)
 			{
 				var type = Action.ActionType;
-				// Index lookup relies on ActivationTypesTitles enumerating keys in the same order
+				// Index lookup relies on ActionTypesTitles enumerating keys in the same order
 				// as the titles added to the combo box. A type missing from the titles gives -1,
 				// which clears the selection.
-				comboBoxActionType.SelectedIndex = Array.IndexOf(StorageAction.ActivationTypesTitles.Select(x => x.Key).ToArray(), type);
+				comboBoxActionType.SelectedIndex = Array.IndexOf(StorageAction.ActionTypesTitles.Select(x => x.Key).ToArray(), type);
 
 				#region любая операция с изображениями
 				// Types 2 to 6 and 9 to 11 carry no settings, so all three panels are hidden for them.
@@ -209,7 +209,7 @@ namespace Info
 				var index = (sender as ComboBox).SelectedIndex;
 				// Maps the combo index back to a type by position, so it depends on the same
 				// ordering as the list filled in Load.
-				var type = StorageAction.ActivationTypesTitles.Skip(index).First().Key;
+				var type = StorageAction.ActionTypesTitles.Skip(index).First().Key;
 
 				if (type == ActionType.ShowImage) // ShowImage (1)
 				{
@@ -285,7 +285,7 @@ namespace Info
 
 			// Only the ShowImage type reacts to row entry; other types keep their current save
 			// state.
-			if (StorageAction.ActivationTypesTitles.Skip(index).First().Key == ActionType.ShowImage) // ShowImage (1)
+			if (StorageAction.ActionTypesTitles.Skip(index).First().Key == ActionType.ShowImage) // ShowImage (1)
 			{
 				var image = Storage.Images.Skip(e.RowIndex).First();
 
@@ -301,7 +301,7 @@ namespace Info
 		{
 			var guidConverter = ninjectKernel.Get<IGuid>();
 			var id = Action?.Id ?? Guid.NewGuid();
-			var type = StorageAction.ActivationTypesTitles.Skip(comboBoxActionType.SelectedIndex).First().Key;
+			var type = StorageAction.ActionTypesTitles.Skip(comboBoxActionType.SelectedIndex).First().Key;
 
 			StorageAction result;
 			switch (type)

@@ -614,7 +614,7 @@ namespace Info
                 {
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        var image = new StorageImage(guidConvertible, Guid.NewGuid());
+                        var image = new StorageImage(guidConverter, Guid.NewGuid());
                         image.SetImage(dialog.Image);
                         image.SetNumber(1 + Storage.Images.Count);
                         // This path adds to Images directly and does not make the new image

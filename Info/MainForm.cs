@@ -16,7 +16,7 @@ namespace Info
     public partial class MainForm : Form
     {
         IKernel ninjectKernel = new StandardKernel(new StorageConfigModule());
-        private IGuid guidConvertible = new MyGuidConverter();
+        private IGuid guidConverter = new MyGuidConverter();
 
         private Storage _Storage;
 

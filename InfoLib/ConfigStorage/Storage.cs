@@ -19,7 +19,7 @@ namespace InfoLib.ConfigStorage
     {
         public StoragePreamble Preamble = new StoragePreamble();
 
-        private IGuid GuidConvertible;
+        private IGuid GuidConverter;
 
         /// <summary>
         /// Builds a new Storage holding only what the device needs for the current activation type.
@@ -64,7 +64,7 @@ namespace InfoLib.ConfigStorage
                     }
 
                     // Connection and Activation are shared with this instance, not copied.
-                    return new Storage(this.GuidConvertible)
+                    return new Storage(this.GuidConverter)
                     {
                         Activation = this.Activation,
                         Connection = this.Connection,
@@ -92,7 +92,7 @@ namespace InfoLib.ConfigStorage
                         image.SetNumber(++actionImageNumber);
                     }
 
-                    var storageWithScenarios = new Storage(this.GuidConvertible)
+                    var storageWithScenarios = new Storage(this.GuidConverter)
                     {
                         Activation = this.Activation,
                         Connection = this.Connection,
@@ -326,14 +326,14 @@ namespace InfoLib.ConfigStorage
         /// Defaults are Modbus address 1, 19200 baud, even parity, one stop bit, and power
         /// activation of scenario 0.
         /// </summary>
-        public Storage(IGuid guidConvertible)
+        public Storage(IGuid guidConverter)
         {
             this.Connection = new StorageConnection(1, 19200, Parity.Even, StopBits.One);
             this.Activation = new StoragePowerActivation(0);
             this.Images = new List<StorageImage>();
             this.Scenarios = new List<StorageScenario>();
 
-            this.GuidConvertible = guidConvertible;
+            this.GuidConverter = guidConverter;
         }
 
         /// <summary>
@@ -405,13 +405,13 @@ namespace InfoLib.ConfigStorage
                     var byteNumber = x / 8;              // Номер байта в строке
                     var mask = 1 << (x % 8);             // Маска нужного бита
 
-                    var red1 = red[y][byteNumber];
-                    var green1 = green[y][byteNumber];
-                    var blue1 = blue[y][byteNumber];
+                    var redByte = red[y][byteNumber];
+                    var greenByte = green[y][byteNumber];
+                    var blueByte = blue[y][byteNumber];
 
-                    int r = (red1 & mask) == 0 ? 0 : 255;
-                    int g = (green1 & mask) == 0 ? 0 : 255;
-                    int b = (blue1 & mask) == 0 ? 0 : 255;
+                    int r = (redByte & mask) == 0 ? 0 : 255;
+                    int g = (greenByte & mask) == 0 ? 0 : 255;
+                    int b = (blueByte & mask) == 0 ? 0 : 255;
 
                     Color color = Color.FromArgb(r, g, b);
 
@@ -438,7 +438,7 @@ namespace InfoLib.ConfigStorage
         /// </summary>
         public StorageScenario CreateScenario()
         {
-            var scenario = new StorageScenario(this.GuidConvertible, Guid.NewGuid());
+            var scenario = new StorageScenario(this.GuidConverter, Guid.NewGuid());
 
             scenario.Enable();
             scenario.SetNumber(this.Scenarios.Count == 0
@@ -506,11 +506,11 @@ namespace InfoLib.ConfigStorage
                 scenarios.Add(scenarioX);
             }
 
-            var xDocument = new XElement("storage", version, connection, activation, images, scenarios);
+            var xStorage = new XElement("storage", version, connection, activation, images, scenarios);
 
             return new StorageXResult
             {
-                XDocument = new XDocument(xDocument)
+                XDocument = new XDocument(xStorage)
             };
         }
 
@@ -520,7 +520,7 @@ namespace InfoLib.ConfigStorage
         /// AlignAllocation. Any inconsistency throws. Images and scenarios are numbered 1… by their
         /// table position, and new Guids are created for them.
         /// </summary>
-        public static Storage Parse(byte[] binary, IGuid guidConvertible)
+        public static Storage Parse(byte[] binary, IGuid guidConverter)
         {
             int offset = 0;
             int size = 0;
@@ -591,14 +591,14 @@ namespace InfoLib.ConfigStorage
 
                 int offsetIndex = 0;
 
-                int imageRowBytesSize = BitConverter.ToUInt16(imageBytes, offsetIndex);
+                int imageWidth = BitConverter.ToUInt16(imageBytes, offsetIndex);
                 offsetIndex += 2;
                 int imageRowsCount = BitConverter.ToUInt16(imageBytes, offsetIndex);
                 offsetIndex += 2;
                 int imageLayersFilter = imageBytes.Skip(offsetIndex).First();
                 offsetIndex += 1;
 
-                int imageBitmapRowSize = StorageImage.GetRowSize(imageRowBytesSize);
+                int imageBitmapRowSize = StorageImage.GetRowSize(imageWidth);
 
                 // Mask bits 0, 1 and 2 mark the red, green and blue planes. Only the planes
                 // present are stored, each as a full set of rows, in R, G, B order. Mask 5, for
@@ -654,7 +654,7 @@ namespace InfoLib.ConfigStorage
                 offset += offsetIndex;
 
                 // Сборка изображения
-                var bitmap = StorageImage.Create(imageRowBytesSize, imageRowsCount, imageRed.ToArray(), imageGreen.ToArray(), imageBlue.ToArray());
+                var bitmap = StorageImage.Create(imageWidth, imageRowsCount, imageRed.ToArray(), imageGreen.ToArray(), imageBlue.ToArray());
 
                 // An image that StorageImage.Create cannot build is skipped. Later images keep
                 // their number from the table position, so numbering can have gaps.
@@ -714,7 +714,7 @@ namespace InfoLib.ConfigStorage
                     throw new Exception("Неверное значение количества команд");
                 }
 
-                StorageScenario scenario = new StorageScenario(guidConvertible, Guid.NewGuid());
+                StorageScenario scenario = new StorageScenario(guidConverter, Guid.NewGuid());
                 scenario.SetMode(mode == 1);
                 scenario.SetNumber(1 + i);
                 scenario.SetName(name);
@@ -760,7 +760,7 @@ namespace InfoLib.ConfigStorage
 
                             var imageMask = (StorageImageMask)p2;
 
-                            StorageShowImageAction imageAction = new StorageShowImageAction(guidConvertible);
+                            StorageShowImageAction imageAction = new StorageShowImageAction(guidConverter);
 
                             imageAction.SetNumber(1 + j);
                             imageAction.SetImageNumber(imageNumber);
@@ -769,7 +769,7 @@ namespace InfoLib.ConfigStorage
                             scenario.Actions.Add(imageAction);
                             break;
                         case ActionType.HideImage:
-                            StorageHideImageAction hideAction = new StorageHideImageAction(guidConvertible, Guid.NewGuid());
+                            StorageHideImageAction hideAction = new StorageHideImageAction(guidConverter, Guid.NewGuid());
 
                             hideAction.SetNumber(1 + j);
 
@@ -778,28 +778,28 @@ namespace InfoLib.ConfigStorage
                         case ActionType.Delay:
                             int delayDuration = p1;
 
-                            StorageDelayAction delayAction = new StorageDelayAction(guidConvertible, Guid.NewGuid(), delayDuration);
+                            StorageDelayAction delayAction = new StorageDelayAction(guidConverter, Guid.NewGuid(), delayDuration);
 
                             delayAction.SetNumber(1 + j);
 
                             scenario.Actions.Add(delayAction);
                             break;
                         case ActionType.EnableSound:
-                            StorageEnableSoundAction enableSoundAction = new StorageEnableSoundAction(guidConvertible, Guid.NewGuid());
+                            StorageEnableSoundAction enableSoundAction = new StorageEnableSoundAction(guidConverter, Guid.NewGuid());
 
                             enableSoundAction.SetNumber(1 + j);
 
                             scenario.Actions.Add(enableSoundAction);
                             break;
                         case ActionType.DisableSound:
-                            StorageDisableSoundAction disableSoundAction = new StorageDisableSoundAction(guidConvertible, Guid.NewGuid());
+                            StorageDisableSoundAction disableSoundAction = new StorageDisableSoundAction(guidConverter, Guid.NewGuid());
 
                             disableSoundAction.SetNumber(1 + j);
 
                             scenario.Actions.Add(disableSoundAction);
                             break;
                         case ActionType.ToggleSound:
-                            StorageToggleSoundAction toggleSoundAction = new StorageToggleSoundAction(guidConvertible, Guid.NewGuid());
+                            StorageToggleSoundAction toggleSoundAction = new StorageToggleSoundAction(guidConverter, Guid.NewGuid());
 
                             toggleSoundAction.SetNumber(1 + j);
 
@@ -812,7 +812,7 @@ namespace InfoLib.ConfigStorage
                             int gotoStep = p1;
                             int gotoRepeat = p2;
 
-                            StorageGotoAction gotoAction = new StorageGotoAction(guidConvertible, Guid.NewGuid(), null, gotoRepeat);
+                            StorageGotoAction gotoAction = new StorageGotoAction(guidConverter, Guid.NewGuid(), null, gotoRepeat);
 
                             gotoAction.SetNumber(1 + j);
                             gotoAction.SetTargetActionNumber(gotoStep);
@@ -820,28 +820,28 @@ namespace InfoLib.ConfigStorage
                             scenario.Actions.Add(gotoAction);
                             break;
                         case ActionType.RotateImageLeft:
-                            StorageRotateImageLeftAction rotateLeftAction = new StorageRotateImageLeftAction(guidConvertible, Guid.NewGuid());
+                            StorageRotateImageLeftAction rotateLeftAction = new StorageRotateImageLeftAction(guidConverter, Guid.NewGuid());
 
                             rotateLeftAction.SetNumber(1 + j);
 
                             scenario.Actions.Add(rotateLeftAction);
                             break;
                         case ActionType.RotateImageRight:
-                            StorageRotateImageRightAction rotateRightAction = new StorageRotateImageRightAction(guidConvertible, Guid.NewGuid());
+                            StorageRotateImageRightAction rotateRightAction = new StorageRotateImageRightAction(guidConverter, Guid.NewGuid());
 
                             rotateRightAction.SetNumber(1 + j);
 
                             scenario.Actions.Add(rotateRightAction);
                             break;
                         case ActionType.RotateImageUp:
-                            StorageRotateImageUpAction rotateUpAction = new StorageRotateImageUpAction(guidConvertible, Guid.NewGuid());
+                            StorageRotateImageUpAction rotateUpAction = new StorageRotateImageUpAction(guidConverter, Guid.NewGuid());
 
                             rotateUpAction.SetNumber(1 + j);
 
                             scenario.Actions.Add(rotateUpAction);
                             break;
                         case ActionType.RotateImageDown:
-                            StorageRotateImageDownAction rotateDownAction = new StorageRotateImageDownAction(guidConvertible, Guid.NewGuid());
+                            StorageRotateImageDownAction rotateDownAction = new StorageRotateImageDownAction(guidConverter, Guid.NewGuid());
 
                             rotateDownAction.SetNumber(1 + j);
 
@@ -875,7 +875,7 @@ namespace InfoLib.ConfigStorage
                 scenarios.Add(scenario);
             }
 
-            return new Storage(guidConvertible) { Activation = activation, Connection = connection, Images = images.ToList(), Scenarios = scenarios.ToList() };
+            return new Storage(guidConverter) { Activation = activation, Connection = connection, Images = images.ToList(), Scenarios = scenarios.ToList() };
         }
 
         public IEnumerable<StorageScenario> GetScenarios()

@@ -41,7 +41,7 @@ namespace InfoLib.ConfigStorage
         /// These are display titles for the UI. XML output uses StorageParser.ActionTypeTokens
         /// instead.
         /// </summary>
-        public static readonly Dictionary<ActionType, string> ActivationTypesTitles = new Dictionary<ActionType, string>
+        public static readonly Dictionary<ActionType, string> ActionTypesTitles = new Dictionary<ActionType, string>
         {
             {ActionType.ShowImage, "Показать изображение" },
             {ActionType.HideImage, "Скрыть изображение" },
@@ -82,9 +82,9 @@ namespace InfoLib.ConfigStorage
         public ActionType ActionType { get; set; }
 
 
-        public StorageAction(IGuid guidConvertible, Guid id, ActionType actionType)
+        public StorageAction(IGuid guidConverter, Guid id, ActionType actionType)
         {
-            GuidConverter = guidConvertible;
+            GuidConverter = guidConverter;
             Id = id;
             ActionType = actionType;
         }
@@ -144,7 +144,7 @@ namespace InfoLib.ConfigStorage
 
 
 
-        public StorageDelayAction(IGuid guidConvertible, Guid id, int duration) : base(guidConvertible,id, ConfigStorage.ActionType.Delay)
+        public StorageDelayAction(IGuid guidConverter, Guid id, int duration) : base(guidConverter,id, ConfigStorage.ActionType.Delay)
         {
             Duration = duration;
         }
@@ -194,7 +194,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageDisableSoundAction : StorageAction
     {
-        public StorageDisableSoundAction(IGuid guidConvertible, Guid id) : base(guidConvertible,id, ConfigStorage.ActionType.DisableSound) { }
+        public StorageDisableSoundAction(IGuid guidConverter, Guid id) : base(guidConverter,id, ConfigStorage.ActionType.DisableSound) { }
 
 
         public override string GetDescription()
@@ -229,7 +229,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageEnableSoundAction : StorageAction
     {
-        public StorageEnableSoundAction(IGuid guidConvertible, Guid id) : base(guidConvertible,id, ConfigStorage.ActionType.EnableSound) { }
+        public StorageEnableSoundAction(IGuid guidConverter, Guid id) : base(guidConverter,id, ConfigStorage.ActionType.EnableSound) { }
 
 
         public override string GetDescription()
@@ -338,7 +338,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageHideImageAction : StorageAction
     {
-        public StorageHideImageAction(IGuid guidConvertible, Guid id) : base(guidConvertible, id, ConfigStorage.ActionType.HideImage) { }
+        public StorageHideImageAction(IGuid guidConverter, Guid id) : base(guidConverter, id, ConfigStorage.ActionType.HideImage) { }
 
 
 
@@ -373,7 +373,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageRotateImageDownAction : StorageAction
     {
-        public StorageRotateImageDownAction(IGuid guidConvertible, Guid id) : base(guidConvertible,id, ConfigStorage.ActionType.RotateImageDown) { }
+        public StorageRotateImageDownAction(IGuid guidConverter, Guid id) : base(guidConverter,id, ConfigStorage.ActionType.RotateImageDown) { }
 
 
         public override string GetDescription()
@@ -407,7 +407,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageRotateImageLeftAction : StorageAction
     {
-        public StorageRotateImageLeftAction(IGuid guidConvertible, Guid id) : base(guidConvertible, id, ConfigStorage.ActionType.RotateImageLeft) { }
+        public StorageRotateImageLeftAction(IGuid guidConverter, Guid id) : base(guidConverter, id, ConfigStorage.ActionType.RotateImageLeft) { }
 
 
         public override string GetDescription()
@@ -440,7 +440,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageRotateImageRightAction : StorageAction
     {
-        public StorageRotateImageRightAction(IGuid guidConvertible, Guid id) : base(guidConvertible,id, ConfigStorage.ActionType.RotateImageRight) { }
+        public StorageRotateImageRightAction(IGuid guidConverter, Guid id) : base(guidConverter,id, ConfigStorage.ActionType.RotateImageRight) { }
 
 
         public override string GetDescription()
@@ -473,7 +473,7 @@ namespace InfoLib.ConfigStorage
 
     public class StorageRotateImageUpAction : StorageAction
     {
-        public StorageRotateImageUpAction(IGuid guidConvertible, Guid id) : base(guidConvertible,id, ConfigStorage.ActionType.RotateImageUp) { }
+        public StorageRotateImageUpAction(IGuid guidConverter, Guid id) : base(guidConverter,id, ConfigStorage.ActionType.RotateImageUp) { }
 
 
         public override string GetDescription()
@@ -521,8 +521,8 @@ namespace InfoLib.ConfigStorage
         /// This constructor assigns a fresh Id and leaves Image null, so SetImage must be called
         /// before the description, the binary or the XML is produced.
         /// </summary>
-        public StorageShowImageAction(IGuid guidConvertible) : base(guidConvertible, Guid.NewGuid(), ConfigStorage.ActionType.ShowImage) { }
-        public StorageShowImageAction(IGuid guidConvertible, Guid id, StorageImage image, StorageImageMask imageMask) : base(guidConvertible, id, ConfigStorage.ActionType.ShowImage)
+        public StorageShowImageAction(IGuid guidConverter) : base(guidConverter, Guid.NewGuid(), ConfigStorage.ActionType.ShowImage) { }
+        public StorageShowImageAction(IGuid guidConverter, Guid id, StorageImage image, StorageImageMask imageMask) : base(guidConverter, id, ConfigStorage.ActionType.ShowImage)
         {
             Image = image;
             Mask = imageMask;

@@ -15,11 +15,11 @@ namespace InfoLib.ConfigStorage
     /// </summary>
     public class StorageParser
     {
-        private IGuid guidConvertible;
+        private IGuid guidConverter;
 
-        public StorageParser(IGuid guidConvertible)
+        public StorageParser(IGuid guidConverter)
         {
-            this.guidConvertible = guidConvertible;
+            this.guidConverter = guidConverter;
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace InfoLib.ConfigStorage
             {
                 return null;
             }
-            var xImageId = guidConvertible.ToGuid(xId.Value);
+            var xImageId = guidConverter.ToGuid(xId.Value);
             var data = Convert.FromBase64String(xElement.Value);
             if (data == null)
             {
@@ -155,7 +155,7 @@ namespace InfoLib.ConfigStorage
             using (var stream = new MemoryStream(data, 0, data.Length))
             {
                 var bitmap = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream, true));
-                var storageImage = new StorageImage(guidConvertible, xImageId);
+                var storageImage = new StorageImage(guidConverter, xImageId);
                 storageImage.SetImage(bitmap);
                 return storageImage;
             }
@@ -177,7 +177,7 @@ namespace InfoLib.ConfigStorage
             {
                 return null;
             }
-            var actionId = guidConvertible.ToGuid(xId.Value);
+            var actionId = guidConverter.ToGuid(xId.Value);
             if (xType.Value == ActionTypeTokens[ActionType.ShowImage])
             {
                 var xImageIdValue = xElement.Attribute("image-id");
@@ -185,7 +185,7 @@ namespace InfoLib.ConfigStorage
                 {
                     return null;
                 }
-                var imageId = guidConvertible.ToGuid(xImageIdValue.Value);
+                var imageId = guidConverter.ToGuid(xImageIdValue.Value);
                 if (imageId.Equals(Guid.Empty))
                 {
                     return null;
@@ -201,7 +201,7 @@ namespace InfoLib.ConfigStorage
                 // StorageImageMask number throws instead of returning null.
                 if (string.IsNullOrEmpty(maskValue))
                 {
-                    return new StorageShowImageAction(guidConvertible, actionId, image, StorageImageMask.Full);
+                    return new StorageShowImageAction(guidConverter, actionId, image, StorageImageMask.Full);
                 }
                 else
                 {
@@ -210,7 +210,7 @@ namespace InfoLib.ConfigStorage
                     if (int.TryParse(maskValue, out int maskIntValue) && Enum.IsDefined(typeof(StorageImageMask), maskIntValue))
                     {
                         var imageMaskValue = (StorageImageMask)maskIntValue;
-                        return new StorageShowImageAction(guidConvertible, actionId, image, imageMaskValue);
+                        return new StorageShowImageAction(guidConverter, actionId, image, imageMaskValue);
                     }
                     else
                     {
@@ -220,23 +220,23 @@ namespace InfoLib.ConfigStorage
             }
             else if (xType.Value == ActionTypeTokens[ActionType.HideImage])
             {
-                return new StorageHideImageAction(guidConvertible, actionId);
+                return new StorageHideImageAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.RotateImageLeft])
             {
-                return new StorageRotateImageLeftAction(guidConvertible, actionId);
+                return new StorageRotateImageLeftAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.RotateImageRight])
             {
-                return new StorageRotateImageRightAction(guidConvertible, actionId);
+                return new StorageRotateImageRightAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.RotateImageUp])
             {
-                return new StorageRotateImageUpAction(guidConvertible, actionId);
+                return new StorageRotateImageUpAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.RotateImageDown])
             {
-                return new StorageRotateImageDownAction(guidConvertible, actionId);
+                return new StorageRotateImageDownAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.Delay])
             {
@@ -245,26 +245,26 @@ namespace InfoLib.ConfigStorage
                 {
                     return null;
                 }
-                return new StorageDelayAction(guidConvertible, actionId, duration);
+                return new StorageDelayAction(guidConverter, actionId, duration);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.EnableSound])
             {
-                return new StorageEnableSoundAction(guidConvertible, actionId);
+                return new StorageEnableSoundAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.DisableSound])
             {
-                return new StorageDisableSoundAction(guidConvertible, actionId);
+                return new StorageDisableSoundAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.ToggleSound])
             {
-                return new StorageToggleSoundAction(guidConvertible, actionId);
+                return new StorageToggleSoundAction(guidConverter, actionId);
             }
             else if (xType.Value == ActionTypeTokens[ActionType.Goto])
             {
                 // Attribute names for goto come from XmlTokens settings, unlike the literal names
                 // used elsewhere.
                 var xGotoActionId = xElement.Attribute(Properties.XmlTokens.Default.TargetActionId);
-                var xGotoActionVisited = xElement.Attribute(Properties.XmlTokens.Default.Repeats);
+                var xGotoActionRepeats = xElement.Attribute(Properties.XmlTokens.Default.Repeats);
                 if (xGotoActionId == null)
                 {
                     return null;
@@ -273,13 +273,13 @@ namespace InfoLib.ConfigStorage
                 {
                     return null;
                 }
-                var targetActionId = guidConvertible.ToGuid(xGotoActionId.Value);
+                var targetActionId = guidConverter.ToGuid(xGotoActionId.Value);
                 // An unresolved target yields a null targetAction rather than rejecting the
                 // action.
                 var targetAction = actions.Where(x => x.Id == targetActionId).SingleOrDefault();
                 // A missing or non-integer repeat count becomes 0.
-                var value = xGotoActionVisited != null && int.TryParse(xGotoActionVisited.Value, out int visitedValue) ? visitedValue : 0;
-                return new StorageGotoAction(guidConvertible, actionId, targetAction, value);
+                var repeats = xGotoActionRepeats != null && int.TryParse(xGotoActionRepeats.Value, out int repeatsValue) ? repeatsValue : 0;
+                return new StorageGotoAction(guidConverter, actionId, targetAction, repeats);
             }
 
             throw new NotImplementedException();
@@ -327,7 +327,7 @@ namespace InfoLib.ConfigStorage
                 actions.Add(action);
             }
             // Every parse gives the scenario a fresh Guid; ids are not stable across parses.
-            var result = new StorageScenario(guidConvertible, Guid.NewGuid());
+            var result = new StorageScenario(guidConverter, Guid.NewGuid());
             result.SetNumber(number);
             result.SetMode(mode);
             result.SetName(name);
@@ -355,7 +355,7 @@ namespace InfoLib.ConfigStorage
             // Connection and activation must be ready before the storage is built, since both go
             // in its initialiser.
             Task.WaitAll(pConnection, pActivation);
-            var storage = new Storage(guidConvertible) { Connection = pConnection.Result, Activation = pActivation.Result };
+            var storage = new Storage(guidConverter) { Connection = pConnection.Result, Activation = pActivation.Result };
             var xImages = xStorage?.Element("images")?.Elements("image")?.ToList();
             var xScenarios = xStorage?.Element("scenarios")?.Elements("scenario")?.ToList();
             // Images must all be added before scenarios are parsed, because show-image actions

@@ -35,18 +35,18 @@ namespace InfoLib.ConfigStorage
                 return new StorageFailure("Сценарий не содержит ни одной команды");
             }
 
-            var r1 = this.GetShowImageActions();
-            var r2 = this.GetEnableSoundActions();
-            var r3 = this.GetGotoActions();
+            var showImageActions = this.GetShowImageActions();
+            var enableSoundActions = this.GetEnableSoundActions();
+            var gotoActions = this.GetGotoActions();
 
-            if (r1.Count() == 0 && r2.Count() == 0)
+            if (showImageActions.Count() == 0 && enableSoundActions.Count() == 0)
             {
                 return new StorageFailure("Сценарий не содержит ни одной команды отображения изображения или включения звука");
             }
 
-            // The ?. here never short-circuits, because the earlier Count calls on r1 would
-            // already have thrown if it were null.
-            if (r1?.Where(action => action.Image == null).Count() != 0)
+            // The ?. here never short-circuits, because the earlier Count calls on showImageActions
+            // would already have thrown if it were null.
+            if (showImageActions?.Where(action => action.Image == null).Count() != 0)
             {
                 return new StorageFailure("Сценарий содержит команды вывода изображения, не содержащие ссылку на изображение");
             }
@@ -54,32 +54,32 @@ namespace InfoLib.ConfigStorage
             //Set checking of StorageImage
             if (arg is IEnumerable<StorageImage>)
             {
-                var r4 = arg as IEnumerable<StorageImage>;
-                if ((r1?.Select(action => action.Image).Where(image => !r4.Contains(image)).Count() ?? 0) != 0)
+                var images = arg as IEnumerable<StorageImage>;
+                if ((showImageActions?.Select(action => action.Image).Where(image => !images.Contains(image)).Count() ?? 0) != 0)
                 {
                     return new StorageFailure("Сценарий содержит команды вывода изображения, которых нет в конфигурации");
                 }
             }
 
-            if (r3?.Where(action => action.TargetAction == null).Count() != 0)
+            if (gotoActions?.Where(action => action.TargetAction == null).Count() != 0)
             {
                 return new StorageFailure("Сценарий содержит команды перехода, не содержащие ссылку на новую команду");
             }
 
             // A goto whose target has its own Id is rejected.
-            if (r3?.Where(action => action.TargetAction.Id == action.Id).Count() != 0)
+            if (gotoActions?.Where(action => action.TargetAction.Id == action.Id).Count() != 0)
             {
                 return new StorageFailure("Сценарий содержит команду перехода на саму себя");
             }
 
-            if (r3?.Where(action => action.TargetAction.Id == action.Id).Count() != 0)
+            if (gotoActions?.Where(action => action.TargetAction.Id == action.Id).Count() != 0)
             {
                 return new StorageFailure("Сценарий содержит команду перехода на саму себя");
             }
 
             // The target must be in this scenario's own Actions list, not merely in the
             // configuration.
-            if (r3?.Where(action => !this.Actions.Contains(action.TargetAction)).Count() != 0)
+            if (gotoActions?.Where(action => !this.Actions.Contains(action.TargetAction)).Count() != 0)
             {
                 return new StorageFailure("Сценарий содержит команду перехода команду, которой нет в конфигурации");
             }
@@ -132,7 +132,7 @@ namespace InfoLib.ConfigStorage
         #endregion
     
         #region Properties
-        readonly IGuid GuidConvertible;
+        readonly IGuid GuidConverter;
         public byte[] NameBytes;
 
         public Guid Id
@@ -170,17 +170,17 @@ namespace InfoLib.ConfigStorage
 
         #region Constructors
 
-        public StorageScenario(IGuid guidConvertible, Guid id)
+        public StorageScenario(IGuid guidConverter, Guid id)
         {
-            this.GuidConvertible = guidConvertible;
+            this.GuidConverter = guidConverter;
             this.Id = id;
 
             this.Actions = new List<StorageAction>();
         }
 
-        public StorageScenario(IGuid guidConvertible)
+        public StorageScenario(IGuid guidConverter)
         {
-            this.GuidConvertible = guidConvertible;
+            this.GuidConverter = guidConverter;
             this.Id = Guid.NewGuid();
             this.Actions = new List<StorageAction>();
         }

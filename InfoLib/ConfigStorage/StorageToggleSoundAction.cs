@@ -10,8 +10,8 @@ namespace InfoLib.ConfigStorage
     /// </summary>
     public class StorageToggleSoundAction : StorageAction
     {
-        public StorageToggleSoundAction(IGuid guidConvertible, Guid id)
-            : base(guidConvertible, id, ActionType.ToggleSound)
+        public StorageToggleSoundAction(IGuid guidConverter, Guid id)
+            : base(guidConverter, id, ActionType.ToggleSound)
         {
         }
 
