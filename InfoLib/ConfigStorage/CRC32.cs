@@ -30,10 +30,9 @@ namespace InfoLib.ConfigStorage
 			uint result = 0xFFFFFFFF;
 			for (uint i = 0; i < data.Length; i++)
 			{
-				var byteFromData = data[i];
-				result = (uint)((crctable[(result ^ byteFromData) & 0xFF] ^ (result >> 8)));
+				result = crctable[(result ^ data[i]) & 0xFF] ^ (result >> 8);
 			}
-			return result ^= 0xFFFFFFFF;
+			return result ^ 0xFFFFFFFF;
 		}
 	}
 }

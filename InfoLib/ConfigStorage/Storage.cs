@@ -347,11 +347,9 @@ namespace InfoLib.ConfigStorage
             var removingImage = this.ActiveImage ?? throw new NullReferenceException();
             var activeScenario = this.ActiveScenario;
 
-            var actions = activeScenario?.Actions
+            var showImageActions = activeScenario?.Actions
                 .Where(x => x is StorageShowImageAction).Cast<StorageShowImageAction>()
                 .Where(x => x.Image != null && x.Image.Id == removingImage.Id);
-
-            var showImageActions = actions;
 
             var showImageActionsCount = showImageActions?.Count() ?? 0;
 
@@ -370,9 +368,7 @@ namespace InfoLib.ConfigStorage
 
             var action = showImageActions.First();
             // The action is one of the active scenario's, so the message names that scenario.
-            var scenario = activeScenario;
-
-            log = $"Удаление невозможно. На удаляемое изображение ссылается команда N{action.Number} сценария N{scenario.Number}{(string.IsNullOrEmpty(scenario.Name) ? string.Empty : $" ({scenario.Name})")}";
+            log = $"Удаление невозможно. На удаляемое изображение ссылается команда N{action.Number} сценария N{activeScenario.Number}{(string.IsNullOrEmpty(activeScenario.Name) ? string.Empty : $" ({activeScenario.Name})")}";
 
             return false;
         }
@@ -729,11 +725,8 @@ namespace InfoLib.ConfigStorage
                     // at offset 1 + ParamSize. Most actions ignore them.
                     int code = actionBody.First();
 
-                    byte[] parameter = actionBody;
-                    int parameterIndex = 1;
-
-                    int p1 = BitConverter.ToUInt16(parameter, parameterIndex + 0);
-                    int p2 = BitConverter.ToUInt16(actionBody, 1 + StorageAction.ParamSize);
+                    int p1 = BitConverter.ToUInt16(actionBody, StorageAction.ModeSize);
+                    int p2 = BitConverter.ToUInt16(actionBody, StorageAction.ModeSize + StorageAction.ParamSize);
 
                     if (!Enum.IsDefined(typeof(ActionType), code))
                     {

@@ -168,7 +168,7 @@ namespace InfoLib.ConfigStorage
         {
             // The binary form has only 16 bits, so durations above 65535 wrap around.
             ushort d = (ushort)Duration;
-            ushort unused = (ushort)0;
+            ushort unused = 0;
 
             return new[] {d, unused };
         }

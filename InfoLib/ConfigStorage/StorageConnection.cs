@@ -125,11 +125,9 @@ namespace InfoLib.ConfigStorage
             {
                 return null;
             }
-            var a = (int)ra;
 
             //Baudrate
             var rb = BitConverter.ToInt32(arr, 1);
-            var b = rb;
 
             //Parity
             var rp = binary.Skip(5).First();  
@@ -148,7 +146,7 @@ namespace InfoLib.ConfigStorage
             }
             var s = (StopBits)rs;
 
-            return new StorageConnection(a, b, p, s);
+            return new StorageConnection(ra, rb, p, s);
         }
     }
 }

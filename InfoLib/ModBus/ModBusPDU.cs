@@ -42,7 +42,7 @@ namespace InfoLib.ModBus
             {
                 // An exception reply is exactly the function byte and the reason byte.
                 if (message.Length != 2) return null;
-                byte reasonB = (byte)message[1];
+                byte reasonB = message[1];
                 // Reason codes outside the enum, or defined but not mapped below, yield null
                 // rather than an exception.
                 if (!Enum.IsDefined(typeof(ModBusExceptionReason), reasonB)) return null;
@@ -91,7 +91,7 @@ namespace InfoLib.ModBus
             else if (function == Functions.ReportSlaveId)
             {
                 if (message.Length < 4) return null;
-                int byteCount = (int)message[1];
+                int byteCount = message[1];
                 // The count byte covers the device id, the run status and the data after them; the
                 // function and count bytes plus that count.
                 if (message.Length != 2 + byteCount) return null;

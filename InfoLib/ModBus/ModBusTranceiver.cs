@@ -127,9 +127,8 @@ namespace InfoLib.ModBus
         private void Port_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
             SerialPort port = sender as SerialPort;
-            SerialError eventType = e.EventType;
 
-            switch (eventType)
+            switch (e.EventType)
             {
                 case SerialError.Frame: port.DiscardInBuffer(); break;
                 case SerialError.RXParity: port.DiscardInBuffer(); break;

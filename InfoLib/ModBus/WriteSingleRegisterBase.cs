@@ -21,8 +21,8 @@ namespace InfoLib.ModBus
             Function = ModBusPDU.Functions.WriteSingleRegister;
             RegAddress = regAddress;
             RegValue = regValue;
-            byte[] b1 = BitConverter.GetBytes(regAddress).ToArray();
-            byte[] b2 = BitConverter.GetBytes(regValue).ToArray();
+            byte[] b1 = BitConverter.GetBytes(regAddress);
+            byte[] b2 = BitConverter.GetBytes(regValue);
             // Puts the high byte first on little-endian hosts; 0x1234 goes out as 12 34.
             Array.Reverse(b1);
             Array.Reverse(b2);
