@@ -13,6 +13,5 @@ namespace InfoLib
         public static readonly int DeviceImageCount = 32;
         public static readonly int DeviceScenarioCount = 512;
         public static readonly int DeviceActionCount = 64;
-        public static readonly int ScenarioTitleLen = 64;
     }
 }

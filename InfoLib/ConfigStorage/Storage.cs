@@ -227,9 +227,9 @@ namespace InfoLib.ConfigStorage
 
                 // Each entry is two 4-byte values, so entry i starts at byte i * 8. Entry 2, for
                 // example, occupies bytes 16 to 23.
-                var itemIndex = 2 * i * 4;
-                Array.Copy(itemAllocationAtIndexBytes, 0, allocatedImages, itemIndex, 4);
-                Array.Copy(itemAllocationSizeBytes, 0, allocatedImages, itemIndex + 4, 4);
+                var itemIndex = i * StorageAllocationItem.Size;
+                Array.Copy(itemAllocationAtIndexBytes, 0, allocatedImages, itemIndex, StorageAllocationItem.FieldSize);
+                Array.Copy(itemAllocationSizeBytes, 0, allocatedImages, itemIndex + StorageAllocationItem.FieldSize, StorageAllocationItem.FieldSize);
 
                 allocatedPages.AddRange(allocatedImage);
             }
@@ -247,9 +247,9 @@ namespace InfoLib.ConfigStorage
                 var itemAllocationAtIndexBytes = BitConverter.GetBytes((uint)itemAllocationAtIndex);
                 var itemAllocationSizeBytes = BitConverter.GetBytes((uint)itemAllocationSize);
 
-                var itemIndex = 2 * i * 4;
-                Array.Copy(itemAllocationAtIndexBytes, 0, allocatedScenarios, itemIndex, 4);
-                Array.Copy(itemAllocationSizeBytes, 0, allocatedScenarios, itemIndex + 4, 4);
+                var itemIndex = i * StorageAllocationItem.Size;
+                Array.Copy(itemAllocationAtIndexBytes, 0, allocatedScenarios, itemIndex, StorageAllocationItem.FieldSize);
+                Array.Copy(itemAllocationSizeBytes, 0, allocatedScenarios, itemIndex + StorageAllocationItem.FieldSize, StorageAllocationItem.FieldSize);
 
                 allocatedPages.AddRange(allocatedScenario);
             }
@@ -328,7 +328,7 @@ namespace InfoLib.ConfigStorage
         /// </summary>
         public Storage(IGuid guidConverter)
         {
-            this.Connection = new StorageConnection(1, 19200, Parity.Even, StopBits.One);
+            this.Connection = new StorageConnection(1, ModBus.ModBus.DefaultBaudrate, ModBus.ModBus.DefaultParity, ModBus.ModBus.DefaultStopBits);
             this.Activation = new StoragePowerActivation(0);
             this.Images = new List<StorageImage>();
             this.Scenarios = new List<StorageScenario>();
@@ -378,7 +378,7 @@ namespace InfoLib.ConfigStorage
         /// </summary>
         public void Clear()
         {
-            this.Connection = new StorageConnection(1, 19200, Parity.Even, StopBits.One);
+            this.Connection = new StorageConnection(1, ModBus.ModBus.DefaultBaudrate, ModBus.ModBus.DefaultParity, ModBus.ModBus.DefaultStopBits);
             this.Activation = new StoragePowerActivation(1);
             this.Images = new List<StorageImage>();
             this.Scenarios = new List<StorageScenario>();
@@ -690,7 +690,7 @@ namespace InfoLib.ConfigStorage
                 byte[] actionsCountBytes = scenarioBytes.Skip(offsetIndex).Take(2).ToArray();
                 offsetIndex += 2;
 
-                byte[] nameBytes = scenarioBytes.Skip(offsetIndex).Take(64).ToArray();
+                byte[] nameBytes = scenarioBytes.Skip(offsetIndex).Take(Properties.Settings.Default.ScenarioTitleLength).ToArray();
                 offsetIndex += nameBytes.Length;
 
                 // The name is code page 1251 and padded with NUL bytes. Only the text before the

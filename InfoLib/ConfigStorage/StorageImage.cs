@@ -245,7 +245,7 @@ namespace InfoLib.ConfigStorage
 
         public static Bitmap GetEmptyThumb()
         {
-            return (Bitmap)ImageUtils.BlankImage(Brushes.LightGray, 3);
+            return (Bitmap)ImageUtils.BlankImage(Brushes.LightGray, StorageImage.ImageScaleRatio);
         }
 
         private void SetBytes(ref byte[][] dest, byte[][] source)
