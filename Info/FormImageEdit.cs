@@ -271,8 +271,7 @@ namespace Info
 					int x = Math.Min(Bitmap.Width - 1, Math.Max(0, (e.X + hScrollBarImage.Value * LedSpace - LedOffset) / LedSpace));
 					int y = Math.Min(Bitmap.Height - 1, Math.Max(0, (e.Y - LedOffset) / LedSpace));
 
-					var newColor = pictureBoxColor.BackColor;
-					Bitmap.SetPixel(x, y, newColor);
+					Bitmap.SetPixel(x, y, pictureBoxColor.BackColor);
 					
 					pictureBoxCanvas.Invalidate();
 				}
