@@ -30,7 +30,7 @@ namespace Info
 		private System.Windows.Forms.TableLayoutPanel primaryPanel;
 		private System.Windows.Forms.TableLayoutPanel imagePanel;
 		private System.Windows.Forms.DataGridView dataGridViewImages;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labelImage;
 		private System.Windows.Forms.TableLayoutPanel delayPanel;
 		private System.Windows.Forms.TableLayoutPanel gotoPanel;
 		private System.Windows.Forms.TableLayoutPanel secondaryPanel;
@@ -70,7 +70,7 @@ namespace Info
 			this.secondaryPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.gotoPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.imagePanel = new System.Windows.Forms.TableLayoutPanel();
-			this.label1 = new System.Windows.Forms.Label();
+			this.labelImage = new System.Windows.Forms.Label();
 			this.dataGridViewImages = new System.Windows.Forms.DataGridView();
 			this.delayPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.ImageId = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -382,7 +382,7 @@ namespace Info
 			this.imagePanel.ColumnCount = 2;
 			this.imagePanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.imagePanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-			this.imagePanel.Controls.Add(this.label1, 0, 1);
+			this.imagePanel.Controls.Add(this.labelImage, 0, 1);
 			this.imagePanel.Controls.Add(this.labelImageMask, 0, 0);
 			this.imagePanel.Controls.Add(this.comboBoxImageMask, 1, 0);
 			this.imagePanel.Controls.Add(this.dataGridViewImages, 1, 1);
@@ -395,16 +395,16 @@ namespace Info
 			this.imagePanel.Size = new System.Drawing.Size(600, 92);
 			this.imagePanel.TabIndex = 0;
 			// 
-			// label1
+			// labelImage
 			// 
-			this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(40, 39);
-			this.label1.Margin = new System.Windows.Forms.Padding(6);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(131, 13);
-			this.label1.TabIndex = 28;
-			this.label1.Text = "Выберите изображение:";
+			this.labelImage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.labelImage.AutoSize = true;
+			this.labelImage.Location = new System.Drawing.Point(40, 39);
+			this.labelImage.Margin = new System.Windows.Forms.Padding(6);
+			this.labelImage.Name = "labelImage";
+			this.labelImage.Size = new System.Drawing.Size(131, 13);
+			this.labelImage.TabIndex = 28;
+			this.labelImage.Text = "Выберите изображение:";
 			// 
 			// dataGridViewImages
 			// 

@@ -14,7 +14,7 @@ namespace Info
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle7 = new System.Windows.Forms.DataGridViewCellStyle();
 			this.components = new System.ComponentModel.Container();
-			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+			this.menuStripMain = new System.Windows.Forms.MenuStrip();
 			this.файлToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemNew = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemOpen = new System.Windows.Forms.ToolStripMenuItem();
@@ -60,8 +60,8 @@ namespace Info
 			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-			this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
+			this.statusStripMain = new System.Windows.Forms.StatusStrip();
+			this.primaryPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.groupBoxImages = new System.Windows.Forms.GroupBox();
 			this.dataGridViewImages = new System.Windows.Forms.DataGridView();
 			this.ImageId = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -94,25 +94,25 @@ namespace Info
 			this.buttonMoveActionUp = new System.Windows.Forms.Button();
 			this.buttonMoveActionDown = new System.Windows.Forms.Button();
 			this.groupBoxModBus = new System.Windows.Forms.GroupBox();
-			this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
+			this.modBusPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.labelAddress = new System.Windows.Forms.Label();
 			this.numericUpDownDeviceSlaveAddress = new System.Windows.Forms.NumericUpDown();
-			this.label1 = new System.Windows.Forms.Label();
+			this.labelBaudrate = new System.Windows.Forms.Label();
 			this.comboBoxDeviceBaudrate = new System.Windows.Forms.ComboBox();
-			this.label2 = new System.Windows.Forms.Label();
+			this.labelParity = new System.Windows.Forms.Label();
 			this.comboBoxDeviceParity = new System.Windows.Forms.ComboBox();
-			this.label3 = new System.Windows.Forms.Label();
+			this.labelStopBits = new System.Windows.Forms.Label();
 			this.comboBoxDeviceStopBits = new System.Windows.Forms.ComboBox();
 			this.groupBoxActivation = new System.Windows.Forms.GroupBox();
-			this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
+			this.activationPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.labelActMode = new System.Windows.Forms.Label();
 			this.ComboBoxActivationMode = new System.Windows.Forms.ComboBox();
 			this.labelActProgramNumber = new System.Windows.Forms.Label();
 			this.ComboBoxActivationScenario = new System.Windows.Forms.ComboBox();
 			this.buttonStart = new System.Windows.Forms.Button();
 			this.buttonStop = new System.Windows.Forms.Button();
-			this.menuStrip1.SuspendLayout();
-			this.tableLayoutPanel6.SuspendLayout();
+			this.menuStripMain.SuspendLayout();
+			this.primaryPanel.SuspendLayout();
 			this.groupBoxImages.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridViewImages)).BeginInit();
 			this.groupBoxScenarios.SuspendLayout();
@@ -120,26 +120,26 @@ namespace Info
 			this.groupBoxActions.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridViewActions)).BeginInit();
 			this.groupBoxModBus.SuspendLayout();
-			this.tableLayoutPanel4.SuspendLayout();
+			this.modBusPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownDeviceSlaveAddress)).BeginInit();
 			this.groupBoxActivation.SuspendLayout();
-			this.tableLayoutPanel3.SuspendLayout();
+			this.activationPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// menuStrip1
+			// menuStripMain
 			// 
-			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.menuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.файлToolStripMenuItem,
             this.синхронизацияToolStripMenuItem,
             this.настройкаToolStripMenuItem,
             this.ToolStripMenuItemService,
             this.справкаToolStripMenuItem});
-			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
-			this.menuStrip1.Name = "menuStrip1";
-			this.menuStrip1.Size = new System.Drawing.Size(1000, 24);
-			this.menuStrip1.TabIndex = 0;
-			this.menuStrip1.Text = "menuStrip1";
-			this.menuStrip1.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.menuStrip1_ItemClicked);
+			this.menuStripMain.Location = new System.Drawing.Point(0, 0);
+			this.menuStripMain.Name = "menuStripMain";
+			this.menuStripMain.Size = new System.Drawing.Size(1000, 24);
+			this.menuStripMain.TabIndex = 0;
+			this.menuStripMain.Text = "menuStripMain";
+			this.menuStripMain.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.MenuStripMain_ItemClicked);
 			// 
 			// файлToolStripMenuItem
 			// 
@@ -478,34 +478,34 @@ namespace Info
 			this.toolStripMenuItem4.Size = new System.Drawing.Size(180, 22);
 			this.toolStripMenuItem4.Text = "toolStripMenuItem4";
 			// 
-			// statusStrip1
+			// statusStripMain
 			// 
-			this.statusStrip1.Location = new System.Drawing.Point(0, 618);
-			this.statusStrip1.Name = "statusStrip1";
-			this.statusStrip1.Size = new System.Drawing.Size(1000, 22);
-			this.statusStrip1.TabIndex = 2;
-			this.statusStrip1.Text = "statusStrip1";
+			this.statusStripMain.Location = new System.Drawing.Point(0, 618);
+			this.statusStripMain.Name = "statusStripMain";
+			this.statusStripMain.Size = new System.Drawing.Size(1000, 22);
+			this.statusStripMain.TabIndex = 2;
+			this.statusStripMain.Text = "statusStripMain";
 			// 
-			// tableLayoutPanel6
+			// primaryPanel
 			// 
-			this.tableLayoutPanel6.ColumnCount = 3;
-			this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 340F));
-			this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
-			this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 60F));
-			this.tableLayoutPanel6.Controls.Add(this.groupBoxImages, 0, 0);
-			this.tableLayoutPanel6.Controls.Add(this.groupBoxScenarios, 1, 0);
-			this.tableLayoutPanel6.Controls.Add(this.groupBoxActions, 2, 0);
-			this.tableLayoutPanel6.Controls.Add(this.groupBoxModBus, 0, 1);
-			this.tableLayoutPanel6.Controls.Add(this.groupBoxActivation, 2, 1);
-			this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tableLayoutPanel6.Location = new System.Drawing.Point(0, 24);
-			this.tableLayoutPanel6.Name = "tableLayoutPanel6";
-			this.tableLayoutPanel6.Padding = new System.Windows.Forms.Padding(3);
-			this.tableLayoutPanel6.RowCount = 2;
-			this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-			this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle());
-			this.tableLayoutPanel6.Size = new System.Drawing.Size(1000, 594);
-			this.tableLayoutPanel6.TabIndex = 1;
+			this.primaryPanel.ColumnCount = 3;
+			this.primaryPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 340F));
+			this.primaryPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
+			this.primaryPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 60F));
+			this.primaryPanel.Controls.Add(this.groupBoxImages, 0, 0);
+			this.primaryPanel.Controls.Add(this.groupBoxScenarios, 1, 0);
+			this.primaryPanel.Controls.Add(this.groupBoxActions, 2, 0);
+			this.primaryPanel.Controls.Add(this.groupBoxModBus, 0, 1);
+			this.primaryPanel.Controls.Add(this.groupBoxActivation, 2, 1);
+			this.primaryPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.primaryPanel.Location = new System.Drawing.Point(0, 24);
+			this.primaryPanel.Name = "primaryPanel";
+			this.primaryPanel.Padding = new System.Windows.Forms.Padding(3);
+			this.primaryPanel.RowCount = 2;
+			this.primaryPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.primaryPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this.primaryPanel.Size = new System.Drawing.Size(1000, 594);
+			this.primaryPanel.TabIndex = 1;
 			// 
 			// groupBoxImages
 			// 
@@ -937,8 +937,8 @@ namespace Info
 			// 
 			// groupBoxModBus
 			// 
-			this.tableLayoutPanel6.SetColumnSpan(this.groupBoxModBus, 2);
-			this.groupBoxModBus.Controls.Add(this.tableLayoutPanel4);
+			this.primaryPanel.SetColumnSpan(this.groupBoxModBus, 2);
+			this.groupBoxModBus.Controls.Add(this.modBusPanel);
 			this.groupBoxModBus.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.groupBoxModBus.Location = new System.Drawing.Point(6, 490);
 			this.groupBoxModBus.Name = "groupBoxModBus";
@@ -947,29 +947,29 @@ namespace Info
 			this.groupBoxModBus.TabStop = false;
 			this.groupBoxModBus.Text = "Параметры связи";
 			// 
-			// tableLayoutPanel4
+			// modBusPanel
 			// 
-			this.tableLayoutPanel4.ColumnCount = 4;
-			this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-			this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-			this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel4.Controls.Add(this.labelAddress, 0, 0);
-			this.tableLayoutPanel4.Controls.Add(this.numericUpDownDeviceSlaveAddress, 1, 0);
-			this.tableLayoutPanel4.Controls.Add(this.label1, 2, 0);
-			this.tableLayoutPanel4.Controls.Add(this.comboBoxDeviceBaudrate, 3, 0);
-			this.tableLayoutPanel4.Controls.Add(this.label2, 0, 1);
-			this.tableLayoutPanel4.Controls.Add(this.comboBoxDeviceParity, 1, 1);
-			this.tableLayoutPanel4.Controls.Add(this.label3, 2, 1);
-			this.tableLayoutPanel4.Controls.Add(this.comboBoxDeviceStopBits, 3, 1);
-			this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tableLayoutPanel4.Location = new System.Drawing.Point(3, 16);
-			this.tableLayoutPanel4.Name = "tableLayoutPanel4";
-			this.tableLayoutPanel4.RowCount = 2;
-			this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel4.Size = new System.Drawing.Size(589, 79);
-			this.tableLayoutPanel4.TabIndex = 0;
+			this.modBusPanel.ColumnCount = 4;
+			this.modBusPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this.modBusPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.modBusPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this.modBusPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.modBusPanel.Controls.Add(this.labelAddress, 0, 0);
+			this.modBusPanel.Controls.Add(this.numericUpDownDeviceSlaveAddress, 1, 0);
+			this.modBusPanel.Controls.Add(this.labelBaudrate, 2, 0);
+			this.modBusPanel.Controls.Add(this.comboBoxDeviceBaudrate, 3, 0);
+			this.modBusPanel.Controls.Add(this.labelParity, 0, 1);
+			this.modBusPanel.Controls.Add(this.comboBoxDeviceParity, 1, 1);
+			this.modBusPanel.Controls.Add(this.labelStopBits, 2, 1);
+			this.modBusPanel.Controls.Add(this.comboBoxDeviceStopBits, 3, 1);
+			this.modBusPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.modBusPanel.Location = new System.Drawing.Point(3, 16);
+			this.modBusPanel.Name = "modBusPanel";
+			this.modBusPanel.RowCount = 2;
+			this.modBusPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.modBusPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.modBusPanel.Size = new System.Drawing.Size(589, 79);
+			this.modBusPanel.TabIndex = 0;
 			// 
 			// labelAddress
 			// 
@@ -1008,17 +1008,17 @@ namespace Info
             0});
 			this.numericUpDownDeviceSlaveAddress.ValueChanged += new System.EventHandler(this.NumericUpDownDeviceSlaveAddress_ValueChanged);
 			// 
-			// label1
+			// labelBaudrate
 			// 
-			this.label1.Anchor = System.Windows.Forms.AnchorStyles.Right;
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(316, 13);
-			this.label1.Margin = new System.Windows.Forms.Padding(6);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(58, 13);
-			this.label1.TabIndex = 2;
-			this.label1.Text = "Скорость:";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelBaudrate.Anchor = System.Windows.Forms.AnchorStyles.Right;
+			this.labelBaudrate.AutoSize = true;
+			this.labelBaudrate.Location = new System.Drawing.Point(316, 13);
+			this.labelBaudrate.Margin = new System.Windows.Forms.Padding(6);
+			this.labelBaudrate.Name = "labelBaudrate";
+			this.labelBaudrate.Size = new System.Drawing.Size(58, 13);
+			this.labelBaudrate.TabIndex = 2;
+			this.labelBaudrate.Text = "Скорость:";
+			this.labelBaudrate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxDeviceBaudrate
 			// 
@@ -1033,17 +1033,17 @@ namespace Info
 			this.comboBoxDeviceBaudrate.TabIndex = 3;
 			this.comboBoxDeviceBaudrate.SelectedValueChanged += new System.EventHandler(this.ComboBoxDeviceBaudrate_SelectedValueChanged);
 			// 
-			// label2
+			// labelParity
 			// 
-			this.label2.Anchor = System.Windows.Forms.AnchorStyles.Right;
-			this.label2.AutoSize = true;
-			this.label2.Location = new System.Drawing.Point(30, 52);
-			this.label2.Margin = new System.Windows.Forms.Padding(6);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(56, 13);
-			this.label2.TabIndex = 4;
-			this.label2.Text = "Чётность:";
-			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelParity.Anchor = System.Windows.Forms.AnchorStyles.Right;
+			this.labelParity.AutoSize = true;
+			this.labelParity.Location = new System.Drawing.Point(30, 52);
+			this.labelParity.Margin = new System.Windows.Forms.Padding(6);
+			this.labelParity.Name = "labelParity";
+			this.labelParity.Size = new System.Drawing.Size(56, 13);
+			this.labelParity.TabIndex = 4;
+			this.labelParity.Text = "Чётность:";
+			this.labelParity.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxDeviceParity
 			// 
@@ -1058,17 +1058,17 @@ namespace Info
 			this.comboBoxDeviceParity.TabIndex = 5;
 			this.comboBoxDeviceParity.SelectedValueChanged += new System.EventHandler(this.ComboBoxDeviceParity_SelectedValueChanged);
 			// 
-			// label3
+			// labelStopBits
 			// 
-			this.label3.Anchor = System.Windows.Forms.AnchorStyles.Right;
-			this.label3.AutoSize = true;
-			this.label3.Location = new System.Drawing.Point(271, 52);
-			this.label3.Margin = new System.Windows.Forms.Padding(6);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(103, 13);
-			this.label3.TabIndex = 6;
-			this.label3.Text = "Стоповые биты:";
-			this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelStopBits.Anchor = System.Windows.Forms.AnchorStyles.Right;
+			this.labelStopBits.AutoSize = true;
+			this.labelStopBits.Location = new System.Drawing.Point(271, 52);
+			this.labelStopBits.Margin = new System.Windows.Forms.Padding(6);
+			this.labelStopBits.Name = "labelStopBits";
+			this.labelStopBits.Size = new System.Drawing.Size(103, 13);
+			this.labelStopBits.TabIndex = 6;
+			this.labelStopBits.Text = "Стоповые биты:";
+			this.labelStopBits.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxDeviceStopBits
 			// 
@@ -1085,7 +1085,7 @@ namespace Info
 			// 
 			// groupBoxActivation
 			// 
-			this.groupBoxActivation.Controls.Add(this.tableLayoutPanel3);
+			this.groupBoxActivation.Controls.Add(this.activationPanel);
 			this.groupBoxActivation.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.groupBoxActivation.Location = new System.Drawing.Point(607, 490);
 			this.groupBoxActivation.Name = "groupBoxActivation";
@@ -1094,23 +1094,23 @@ namespace Info
 			this.groupBoxActivation.TabStop = false;
 			this.groupBoxActivation.Text = "Активация";
 			// 
-			// tableLayoutPanel3
+			// activationPanel
 			// 
-			this.tableLayoutPanel3.ColumnCount = 2;
-			this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-			this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-			this.tableLayoutPanel3.Controls.Add(this.labelActMode, 0, 0);
-			this.tableLayoutPanel3.Controls.Add(this.ComboBoxActivationMode, 1, 0);
-			this.tableLayoutPanel3.Controls.Add(this.labelActProgramNumber, 0, 1);
-			this.tableLayoutPanel3.Controls.Add(this.ComboBoxActivationScenario, 1, 1);
-			this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 16);
-			this.tableLayoutPanel3.Name = "tableLayoutPanel3";
-			this.tableLayoutPanel3.RowCount = 2;
-			this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel3.Size = new System.Drawing.Size(380, 79);
-			this.tableLayoutPanel3.TabIndex = 0;
+			this.activationPanel.ColumnCount = 2;
+			this.activationPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this.activationPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.activationPanel.Controls.Add(this.labelActMode, 0, 0);
+			this.activationPanel.Controls.Add(this.ComboBoxActivationMode, 1, 0);
+			this.activationPanel.Controls.Add(this.labelActProgramNumber, 0, 1);
+			this.activationPanel.Controls.Add(this.ComboBoxActivationScenario, 1, 1);
+			this.activationPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.activationPanel.Location = new System.Drawing.Point(3, 16);
+			this.activationPanel.Name = "activationPanel";
+			this.activationPanel.RowCount = 2;
+			this.activationPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.activationPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.activationPanel.Size = new System.Drawing.Size(380, 79);
+			this.activationPanel.TabIndex = 0;
 			// 
 			// labelActMode
 			// 
@@ -1185,10 +1185,10 @@ namespace Info
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1000, 640);
-			this.Controls.Add(this.tableLayoutPanel6);
-			this.Controls.Add(this.statusStrip1);
-			this.Controls.Add(this.menuStrip1);
-			this.MainMenuStrip = this.menuStrip1;
+			this.Controls.Add(this.primaryPanel);
+			this.Controls.Add(this.statusStripMain);
+			this.Controls.Add(this.menuStripMain);
+			this.MainMenuStrip = this.menuStripMain;
 			this.MinimumSize = new System.Drawing.Size(800, 600);
 			this.Name = "MainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -1198,9 +1198,9 @@ namespace Info
 			this.Load += new System.EventHandler(this.FormMain_Load);
 			this.Shown += new System.EventHandler(this.MainForm_Shown);
 			this.Resize += new System.EventHandler(this.MainForm_Resize);
-			this.menuStrip1.ResumeLayout(false);
-			this.menuStrip1.PerformLayout();
-			this.tableLayoutPanel6.ResumeLayout(false);
+			this.menuStripMain.ResumeLayout(false);
+			this.menuStripMain.PerformLayout();
+			this.primaryPanel.ResumeLayout(false);
 			this.groupBoxImages.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridViewImages)).EndInit();
 			this.groupBoxScenarios.ResumeLayout(false);
@@ -1208,12 +1208,12 @@ namespace Info
 			this.groupBoxActions.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridViewActions)).EndInit();
 			this.groupBoxModBus.ResumeLayout(false);
-			this.tableLayoutPanel4.ResumeLayout(false);
-			this.tableLayoutPanel4.PerformLayout();
+			this.modBusPanel.ResumeLayout(false);
+			this.modBusPanel.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownDeviceSlaveAddress)).EndInit();
 			this.groupBoxActivation.ResumeLayout(false);
-			this.tableLayoutPanel3.ResumeLayout(false);
-			this.tableLayoutPanel3.PerformLayout();
+			this.activationPanel.ResumeLayout(false);
+			this.activationPanel.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -633,7 +633,7 @@ namespace Info
             }
         }
 
-        private void menuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void MenuStripMain_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
         }

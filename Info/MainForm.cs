@@ -461,7 +461,7 @@ namespace Info
         }
 
         private IContainer components;
-        private StatusStrip statusStrip1;
+        private StatusStrip statusStripMain;
         private ToolStripMenuItem файлToolStripMenuItem;
         private ToolStripMenuItem toolStripMenuItemSaveConfig;
         private ToolStripMenuItem выходToolStripMenuItem;
@@ -473,7 +473,7 @@ namespace Info
         private ToolStripComboBox toolStripComboBoxPort;
         private ToolStripMenuItem toolStripMenuItemUsingBaudrate;
         private ToolStripMenuItem справкаToolStripMenuItem;
-        private MenuStrip menuStrip1;
+        private MenuStrip menuStripMain;
         private ToolStripComboBox toolStripComboBoxLanguage;
         private ToolStripMenuItem toolStripMenuItemNew;
         private ToolStripMenuItem toolStripMenuItemOpen;
@@ -505,7 +505,7 @@ namespace Info
         private Button buttonRemoveAction;
         private Button buttonMoveActionUp;
         private Button buttonMoveActionDown;
-        private TableLayoutPanel tableLayoutPanel6;
+        private TableLayoutPanel primaryPanel;
         private GroupBox groupBoxActions;
         private GroupBox groupBoxScenarios;
         private DataGridView dataGridViewScenarios;
@@ -516,17 +516,17 @@ namespace Info
         private Button buttonOpenImage;
         private Button buttonRemoveImage;
         private GroupBox groupBoxModBus;
-        private TableLayoutPanel tableLayoutPanel4;
-        private Label label3;
+        private TableLayoutPanel modBusPanel;
+        private Label labelStopBits;
         private ComboBox comboBoxDeviceStopBits;
-        private Label label2;
+        private Label labelParity;
         private NumericUpDown numericUpDownDeviceSlaveAddress;
-        private Label label1;
+        private Label labelBaudrate;
         private Label labelAddress;
         private ComboBox comboBoxDeviceParity;
         private ComboBox comboBoxDeviceBaudrate;
         private GroupBox groupBoxActivation;
-        private TableLayoutPanel tableLayoutPanel3;
+        private TableLayoutPanel activationPanel;
         private Label labelActMode;
         private ComboBox ComboBoxActivationMode;
         private Label labelActProgramNumber;
