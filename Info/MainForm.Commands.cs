@@ -204,7 +204,7 @@ namespace Info
 
 			UpdateUserInterface(Storage);
 
-			FormExchange.ShowResultWithOK(new[] { Resources.OperationIsSuccesful }, true);
+			FormExchange.ShowResultWithOK(new[] { Resources.OperationIsSuccessful }, true);
 		}
 
 		private void ButtonImageLoad_Click(object sender, EventArgs e)

@@ -445,7 +445,7 @@ namespace Info
                 {
                     if (result.Error == false)
                     {
-                        this.FormExchange.ShowResultWithOK(new string[] { Properties.Resources.OperationIsSuccesful }, true);
+                        this.FormExchange.ShowResultWithOK(new string[] { Properties.Resources.OperationIsSuccessful }, true);
                         // After a successful upload the snapshot is written to the working
                         // directory, named after the current date and time to the second, so a
                         // later upload does not replace an earlier one.

@@ -90,9 +90,9 @@ namespace Info.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Операция успешно завершена.
         /// </summary>
-        internal static string OperationIsSuccesful {
+        internal static string OperationIsSuccessful {
             get {
-                return ResourceManager.GetString("OperationIsSuccesful", resourceCulture);
+                return ResourceManager.GetString("OperationIsSuccessful", resourceCulture);
             }
         }
         
